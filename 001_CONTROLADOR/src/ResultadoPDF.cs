@@ -6,8 +6,8 @@ using System.IO;
 using System.Diagnostics;
 using System.Drawing.Printing;
 
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Drawing;
 using Serilog;
 
 namespace CONTROLADOR
