@@ -483,6 +483,136 @@ namespace CONTROLADOR {
       gravacaoResultados = new GravacaoResultados();
       }
 
+
+    //---------------------------------------------
+    // Carrega o arquivo de ensaio (.ens) como o editor o grava (salvaEnsaioXML). Os nomes dos
+    // elementos de cada medida mudam com a família do testador; os que ela não grava ficam em 0.
+    public void carregaXML(string nomeArquivo) {
+      XmlDocument doc = new XmlDocument();
+      doc.Load(nomeArquivo);
+      string no = "";
+
+      // Lê a ordem e as medidas da seção ensaioXX, cada medida na posição do seu numero
+      T[] medidasXML<T>(string xx, out byte ordem, Action<T, int> campos) where T : ConfigMedida, new() {
+        ordem = Utils.XMLextraiByte(doc, "/configEnsaio/ensaio" + xx + "/ordem", 0, 0);
+        T[] medidas = new T[ordem == 0 ? 0 : Utils.XMLextraiInt(doc, "/configEnsaio/ensaio" + xx + "/quant", 0, 0)];
+        no = "/configEnsaio/ensaio" + xx + "/medida" + xx;
+        for (int j = 0; j < medidas.Length; j++) {
+          T medida = new T();
+          medida.extraiXML(doc, no, j);
+          campos(medida, j);
+          medidas[Utils.XMLextraiInt(doc, no + "/numero", j, 0)] = medida;
+          }
+        return medidas;
+        }
+      short inteiro(string campo, int j) { return Utils.XMLextraiInt(doc, no + "/" + campo, j, 0); }
+      double real(string campo, int j) { return Utils.XMLextraiDouble(doc, no + "/" + campo, j, 0); }
+
+      arquivo = nomeArquivo;
+      testador = Convert.ToByte(doc.SelectNodes("/configEnsaio/geral/testador")[0].InnerText);
+      bool lgi = (testador == Testador.LGI2000 || testador == Testador.LGI3000);
+      tipo = Utils.XMLextraiString(doc, "/configEnsaio/geral/modelo", 0, "");
+      opcaoRefazerReprovadas = Utils.XMLextraiBool(doc, "/configEnsaio/geral/refazReprovadas", 0, false);
+      opcaoAbrirIDAuto = Utils.XMLextraiBool(doc, "/configEnsaio/geral/abrirIDAuto", 0, false);
+      scanner = Utils.XMLextraiBool(doc, "/configEnsaio/geral/scanner", 0, false);
+      equipSobTestePA = Utils.XMLextraiString(doc, "/configEnsaio/geral/tipoPA", 0, "0");
+      equipSobTesteClasseProt = Utils.XMLextraiString(doc, "/configEnsaio/geral/ClasseProt", 0, "0");
+      equipSobTesteRede = Utils.XMLextraiString(doc, "/configEnsaio/geral/Rede", 0, "0");
+      gravacaoResultados.carregaXML(doc);
+
+      // HGI7000/HP7100 gravam tensao, tensaoInicial, tensaoFinal; HG371/HGF148, tensaoMinima e tensaoMaxima
+      configHP = new ConfigHP();
+      configHP.medidas = medidasXML<ConfigMedidaHP>("HP", out ordemHP, (m, j) => {
+        m.tempo = inteiro("tempo", j);
+        m.tempoS = inteiro("tempoS", j);
+        m.tempoD = inteiro("tempoD", j);
+        m.freq = inteiro("freq", j);
+        m.v = inteiro("tensao", j);
+        m.vI = inteiro("tensaoInicial", j);
+        m.vF = inteiro("tensaoFinal", j);
+        m.vMin = inteiro("tensaoMinima", j);
+        m.vMax = inteiro("tensaoMaxima", j);
+        m.iMax = real("corrente", j);
+        m.iMin = real("correnteMin", j);
+        });
+      configHP.num_medidas = configHP.medidas.Length;
+
+      configGB = new ConfigGB();
+      configGB.medidas = medidasXML<ConfigMedidaGB>("GB", out ordemGB, (m, j) => {
+        m.i = real("corrente", j);
+        m.r_max = inteiro(lgi ? "r_max" : "rMax", j);
+        m.r_min = inteiro(lgi ? "r_min" : "rMin", j);
+        m.tempo = inteiro("tempo", j);
+        m.freq = inteiro("freq", j);
+        });
+      configGB.num_medidas = configGB.medidas.Length;
+
+      // HGI7000 grava tensao e as chaves scanner0..3 (lidas em extraiXML); LGI2000/LGI3000, tipo
+      configIR = new ConfigIR();
+      configIR.medidas = medidasXML<ConfigMedidaIR>("IR", out ordemIR, (m, j) => {
+        m.tipo = inteiro("tipo", j);
+        m.tempo = inteiro("tempo", j);
+        m.r_max = Utils.XMLextraiUInt(doc, no + "/r_max", j, 0);
+        m.r_min = Utils.XMLextraiUInt(doc, no + "/r_min", j, 0);
+        m.tensao = inteiro("tensao", j);
+        });
+      configIR.num_medidas = configIR.medidas.Length;
+
+      // HGI7000/LCT7300 gravam as chaves, os limites CA/CC e a alimentação; LGI2000/LGI3000, método e local
+      configLC = new ConfigLC();
+      configLC.medidas = medidasXML<ConfigMedidaLC>("LC", out ordemLC, (m, j) => {
+        m.S1 = Utils.XMLextraiBool(doc, no + "/s1", j, false);
+        m.S5 = Utils.XMLextraiBool(doc, no + "/s5", j, false);
+        m.S7 = Utils.XMLextraiBool(doc, no + "/s7", j, false);
+        m.S9 = Utils.XMLextraiBool(doc, no + "/s9", j, false);
+        m.S10 = Utils.XMLextraiBool(doc, no + "/s10", j, false);
+        m.S12 = Utils.XMLextraiBool(doc, no + "/s12", j, false);
+        m.S13 = Utils.XMLextraiBool(doc, no + "/s13", j, false);
+        m.SF1 = Utils.XMLextraiBool(doc, no + "/sf1", j, true);
+        m.SF2 = Utils.XMLextraiBool(doc, no + "/sf2", j, true);
+        m.SF3 = Utils.XMLextraiBool(doc, no + "/sf3", j, true);
+        m.DMT1 = inteiro("dmt1", j);
+        m.DMT2 = inteiro("dmt2", j);
+        m.CAmax = (decimal)real("caMax", j);
+        m.CCmax = (decimal)real("ccMax", j);
+        m.CAmin = (decimal)real("caMin", j);
+        m.CCmin = (decimal)real("ccMin", j);
+        m.metodo = inteiro("metodo", j);
+        m.local = inteiro("local", j);
+        m.i_max = inteiro("i_max", j);
+        m.i_min = inteiro("i_min", j);
+        m.tempo1 = inteiro("tempo1", j);
+        m.tempo2 = inteiro("tempo2", j);
+        });
+      configLC.num_medidas = configLC.medidas.Length;
+      configLC.valimMax = (int)Utils.XMLextraiDouble(doc, "/configEnsaio/ensaioLC/alimMax", 0, 0);
+      configLC.valimMin = (int)Utils.XMLextraiDouble(doc, "/configEnsaio/ensaioLC/alimMin", 0, 0);
+      configLC.temModTrif = Utils.XMLextraiBool(doc, "/configEnsaio/ensaioLC/modTrif", 0, false);
+
+      // HG371+TF371/HGF148 gravam tomada, vlim, ilim, potências e fator de potência; LGI2000/LGI3000, formaControle e p_max/p_min
+      configTF = new ConfigTF();
+      configTF.medidas = medidasXML<ConfigMedidaTF>("TF", out ordemTF, (m, j) => {
+        m.tempo = inteiro("tempo", j);
+        m.v_max = real(lgi ? "v_max" : "vmax", j);
+        m.v_min = real(lgi ? "v_min" : "vmin", j);
+        m.i_max = real(lgi ? "i_max" : "imax", j);
+        m.i_min = real(lgi ? "i_min" : "imin", j);
+        m.limite_v = inteiro(lgi ? "limite_v" : "vlim", j);
+        m.limite_pi = real(lgi ? "limite_pi" : "ilim", j);
+        m.p_max = inteiro("p_max", j);
+        m.p_min = inteiro("p_min", j);
+        m.tomada = inteiro("tomada", j);
+        m.pap_min = inteiro("papmin", j);
+        m.pap_max = inteiro("papmax", j);
+        m.pat_min = inteiro("patmin", j);
+        m.pat_max = inteiro("patmax", j);
+        m.fp_min = real("fpmin", j);
+        m.fp_max = real("fpmax", j);
+        });
+      configTF.num_medidas = configTF.medidas.Length;
+      configTF.formaControle = Utils.XMLextraiInt(doc, "/configEnsaio/ensaioTF/formaControle", 0, 0);
+      }
+
     }  // class ConfigEnsaio
 
 
@@ -727,6 +857,25 @@ namespace CONTROLADOR {
     public bool dataHoraNome;
 
     public GravacaoResultados():base() { }
+
+
+    // Lê a seção resultados do arquivo de ensaio (editor: salvaResultadosXML); a referência fica em geral
+    public void carregaXML(XmlDocument doc) {
+      opcaoGravacao = Utils.XMLextraiInt(doc, "/configEnsaio/resultados/opcaoGravacao", 0, TipoOpcaoGravacao.TXT_ID);
+      arquivoResultados = Utils.XMLextraiString(doc, "/configEnsaio/resultados/arquivoResultados", 0, "");
+      diretorioResultados = Utils.XMLextraiString(doc, "/configEnsaio/resultados/diretorioResultados", 0, "");
+      modeloExcel = Utils.XMLextraiString(doc, "/configEnsaio/resultados/arquivoModeloExcel", 0, "");
+      PDFmostraConfig = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/pdfMostraConfig", 0, false);
+      PDFmostraInstru = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/pdfMostraInstru", 0, false);
+      PDFmostraResponsavel = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/pdfMostraResponsavel", 0, false);
+      PDFImprime = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/pdfImprime", 0, false);
+      excelAbre = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/excelAbre", 0, false);
+      excelPDF = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/excelPDF", 0, false);
+      excelImpressora = Utils.XMLextraiString(doc, "/configEnsaio/resultados/excelImpressora", 0, "");
+      tipoNome = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/tipoNome", 0, false);
+      dataHoraNome = Utils.XMLextraiBool(doc, "/configEnsaio/resultados/dataHoraNome", 0, false);
+      referencia = Utils.XMLextraiString(doc, "/configEnsaio/geral/referencia", 0, "");
+      }
     }
 
 

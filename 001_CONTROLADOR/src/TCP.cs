@@ -145,6 +145,8 @@ namespace CONTROLADOR
                             // seen within about 6 s.
                             reply = pinger.Send(server,5000);
                             if (reply.Status != IPStatus.Success) sucesso = false;
+                            //conexão fechada pelo dispositivo (o ping ao computador não a percebe)
+                            if (client.Client.Poll(0, SelectMode.SelectRead) && client.Available == 0) sucesso = false;
                         }
 
                         //espera 1 segundo

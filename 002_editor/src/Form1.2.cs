@@ -2,6 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
+using CONTROLADOR;
 
 namespace editor {
 	public partial class Form1 : Form {

@@ -4,13 +4,13 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing.Printing;
 using System.Reflection;
+using CONTROLADOR;
 
 namespace editor
 {
 	public partial class Form1 : Form
 	{
 		public Ensaio ensaio = new Ensaio();
-		private string nomeArquivoSalvo = null;
 		
 		public bool controlModificado = false;
 		private int comboBoxOrdemIndexUltimo = 0;
@@ -618,6 +618,8 @@ namespace editor
 			// Read only when TF is enabled. If TF is off, the value already in ensaio stays
 			// unchanged.
 			ensaio.configLGI2000TF.formaControle = Convert.ToInt16(doc.SelectNodes("/configEnsaio/ensaioTF/formaControle")[0].InnerText);
+			if (ensaio.configLGI2000TF.formaControle == 1) radioButtonTFCorrente.Checked = true;
+			else radioButtonTFPotencia.Checked = true;
 
 			//aloca a quantidade de medidas de TF
 			ensaio.configLGI2000TF.medidas.Clear();

@@ -5,6 +5,7 @@ using System;
 
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using CONTROLADOR;
 
 namespace editor
 {

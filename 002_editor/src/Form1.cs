@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using System.IO;
 using System.Xml;
+using CONTROLADOR;
 
 #endregion
 

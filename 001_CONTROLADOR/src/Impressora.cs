@@ -1,0 +1,7 @@
+namespace CONTROLADOR
+{
+    // Impressora do ensaio (ConfigEnsaio.impressora)
+    public class Impressora
+    {
+    }
+}
