@@ -158,6 +158,7 @@ namespace Testes
                 string texto = mostra(form, 1);
                 Assert.Contains("sob teste: LGI-0001", texto);
                 Assert.Contains("Referência:    REFLGI2000", texto);
+                Assert.Contains("Data e hora: " + new DateTime(2026, 12, 14, 9, 0, 0).ToString(), texto);
                 Assert.Contains("Medida1: 350 uA REPROVADO acima IMAX", texto);
                 Assert.Contains("Medida2: 25000mA 80mR APROVADO", texto);
                 Assert.Contains("Medida3: 500kR APROVADO", texto);
@@ -171,7 +172,6 @@ namespace Testes
             using (PastaTemporaria pasta = new PastaTemporaria())
             using (Form1 form = abre(pasta, "104", registroHGI7000("GRAVADO")))
             {
-                Directory.CreateDirectory("resultados");
                 string texto = mostra(form, 1);
 
                 form.radioButtonEEPROMTXTUnico.Checked = true;

@@ -46,6 +46,8 @@ namespace CONTROLADOR
             comunicacao = new Comunicacao(this);
             config = new Config(this);
 
+            // Pasta padrão dos resultados (no Windows o instalador a cria)
+            Directory.CreateDirectory("resultados");
             Validacao.carrega();
             config.Carregar();
             if (File.Exists("rsc/id"))

@@ -209,14 +209,13 @@ namespace CONTROLADOR
 
             j = buffer[x++];
             i = buffer[x++];
-            n = buffer[x++];
+            n = buffer[x++] + 2000;
             k = buffer[x++];
             int m = buffer[x++];
             int s = buffer[x++];
 
-            // Zero in year, month or day is raised to 1 so that the DateTime constructor does not
-            // throw on an empty record. The year is stored as a full value here with no offset; a
-            // value of 5 stays year 5.
+            // Zero in month or day is raised to 1 so that the DateTime constructor does not
+            // throw on an empty record. The year is stored as an offset from 2000, as in the other layouts.
             if (n == 0x00) n = 1;
             if (i == 0x00) i = 1;
             if (j == 0x00) j = 1;
