@@ -183,7 +183,7 @@ namespace Testes
         }
 
         [Fact]
-        public void ArquivoDaLinhaDeComandoAbre()
+        public void ArquivoDaLinhaDeComandoAbreEFechaSemPerguntar()
         {
             using (PastaTemporaria p = new PastaTemporaria())
             {
@@ -193,10 +193,17 @@ namespace Testes
                     f.radioButtonTestadorLGI2000.Checked = true;
                     Chama(f, "salvaEnsaioXML", plano);
                 }
-                // O título só recebe o nome depois de lido o arquivo inteiro
                 using (Process editor = Editor(p, "\"" + plano + "\""))
-                    try { Assert.NotEqual(IntPtr.Zero, Janela("Editor - " + plano)); }
-                    finally { editor.Kill(); }
+                    try
+                    {
+                        // O título só recebe o nome depois de lido o arquivo inteiro
+                        IntPtr janela = Janela("Editor - " + plano);
+                        Assert.NotEqual(IntPtr.Zero, janela);
+                        // Nada foi modificado: fecha sem perguntar se salva
+                        Fecha(janela);
+                        Assert.True(editor.WaitForExit(20000));
+                    }
+                    finally { if (!editor.HasExited) editor.Kill(); }
             }
         }
 

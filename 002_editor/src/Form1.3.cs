@@ -99,6 +99,7 @@ namespace editor
 				// The first argument after the executable path is taken as the test file. The
 				// grids are refreshed afterwards so they show the loaded measurements.
 				carregarArquivoXML(Environment.GetCommandLineArgs()[1]);
+				controlModificado = false;
 				atualizaDataGridGB();
 				atualizaDataGridLC();
 				atualizaDataGridIR();
