@@ -13,25 +13,10 @@ namespace Testes
     {
         const BindingFlags membros = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        // Fecha as caixas de mensagem abertas durante a ação (no testhost, Form1 tenta abrir os
-        // argumentos da linha de comando como ensaio e avisa do erro).
-        static void SemMensagens(Action acao)
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
-            };
-            timer.Start();
-            try { acao(); }
-            finally { timer.Dispose(); }
-        }
-
         static Form1 NovoLGI2000()
         {
             Form1 form1 = null;
-            SemMensagens(() => form1 = new Form1());
+            EditorTestes.FechaModais(() => form1 = new Form1());
             form1.radioButtonTestadorLGI2000.Checked = true;
             return form1;
         }
@@ -85,7 +70,7 @@ namespace Testes
                 FormLGI2000Assistente assistente = new FormLGI2000Assistente(form1);
                 // Padrões: classe I, LC direto, parte aplicada B, TF por corrente (1000 mA, 220 V)
                 ((RadioButton)Campo(assistente, "radioButtonIRReealiza")).Checked = true;
-                SemMensagens(() => Clica(assistente, "buttonOK"));
+                EditorTestes.FechaModais(() => Clica(assistente, "buttonOK"));
 
                 Ensaio ensaio = form1.ensaio;
                 Assert.Equal(300, ensaio.configLGI2000GB.medidas.Single().r_max);
