@@ -93,7 +93,8 @@ namespace Testes
             using (PastaTemporaria pasta = new PastaTemporaria())
             {
                 pasta.Escreve("rsc/config", "<Configs><TCP><habilitada>True</habilitada><server>127.0.0.1</server></TCP></Configs>");
-                ServidorTestador servidor = new ServidorTestador(new TestadorSimulado(), 13000);
+                pasta.Escreve("registros/r1", "");
+                ServidorTestador servidor = new ServidorTestador(new TestadorSimulado { pastaRegistros = "registros" }, 13000);
                 servidor.inicia();
                 Form1 form = new Form1();
                 try
@@ -105,6 +106,10 @@ namespace Testes
                     Assert.True(espera(() => form.toolStripStatusLabel1.Text == "Dispositivo WIFI não conectado."));
                     servidor.inicia();
                     Assert.True(espera(() => form.toolStripStatusLabel1.Text == conectado));
+                    // a reconexão refaz a lista dos resultados gravados em vez de repeti-la
+                    DateTime fim = DateTime.Now.AddSeconds(1);
+                    espera(() => DateTime.Now > fim);
+                    Assert.Equal(new[] { "1/1" }, form.comboBoxResultados.Items.Cast<string>());
                 }
                 finally
                 {

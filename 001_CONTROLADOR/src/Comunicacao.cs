@@ -137,8 +137,9 @@ namespace CONTROLADOR
 
             solicitaQuantResultadoEEPROM(ref quantidade);
 
-            // One combo entry "n/total" is added per stored result; with zero results nothing is
-            // added.
+            // One combo entry "n/total" is added per stored result, in place of the old list; with
+            // zero results the list stays empty.
+            Utils.SynchronizedInvoke(form1.comboBoxResultados, () => form1.comboBoxResultados.Items.Clear());
             for (int loop = 0; loop < quantidade; loop++)
                 Utils.SynchronizedInvoke(form1.comboBoxResultados, () =>
                 {

@@ -146,7 +146,8 @@ namespace CONTROLADOR
                             reply = pinger.Send(server,5000);
                             if (reply.Status != IPStatus.Success) sucesso = false;
                             //conexão fechada pelo dispositivo (o ping ao computador não a percebe)
-                            if (client.Client.Poll(0, SelectMode.SelectRead) && client.Available == 0) sucesso = false;
+                            try { if (client.Client.Poll(0, SelectMode.SelectRead) && client.Available == 0) sucesso = false; }
+                            catch { sucesso = false; }
                         }
 
                         //espera 1 segundo
