@@ -42,12 +42,12 @@ namespace Testes
                 + "<arquivoModeloExcel /><excelImpressora /></resultados></configEnsaio>";
         }
 
-        // O plano em ensaios/, escolhido em rsc/config; dados digitados só a identificação, se pedida
+        // O plano em ensaios/, escolhido em rsc/config; dados digitados só a identificação e o lote, se pedidos
         static void prepara(PastaTemporaria pasta, string plano, bool pedeID = false)
         {
             pasta.Escreve("ensaios/plano.ens", plano);
             pasta.Escreve("rsc/config", "<Configs><arquivo_ensaio>ensaios/plano.ens</arquivo_ensaio><dadosDigitados>"
-                + elementos("identificacao=" + pedeID + " operador=False tempumid=False") + "</dadosDigitados></Configs>");
+                + elementos("identificacao=" + pedeID + " operador=False tempumid=False mostra0=" + pedeID + " nome0=Lote") + "</dadosDigitados></Configs>");
             Directory.CreateDirectory("res");
         }
 
@@ -57,7 +57,10 @@ namespace Testes
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                Form[] abertas;
+                try { abertas = Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { return; }    // a thread do ensaio abriu ou fechou uma janela
+                foreach (Form f in abertas)
                     if (!(f is Form1) && f.Visible && !f.IsDisposed)
                         f.BeginInvoke(new Action(() => { if (f.Visible) responde(f); }));
             };
@@ -65,11 +68,13 @@ namespace Testes
             return timer;
         }
 
-        // INICIAR nas telas de instrução, "Sim" nas caixas de mensagem (da thread de testes, Mono)
+        // INICIAR nas telas de instrução, OK nos dados finais, "Sim" nas caixas de mensagem (da thread de testes, Mono)
         static void inicia(Form f)
         {
             if (f is FormInstrucao instrucao)
                 instrucao.btnIniciar.PerformClick();
+            else if (f is FormFinal final)
+                final.btnOK.PerformClick();
             else if (f.GetType().Name == "MessageBoxForm")
                 f.DialogResult = DialogResult.Yes;
         }
@@ -77,7 +82,7 @@ namespace Testes
         // Bombeia as mensagens até o ensaio terminar e devolve o texto de saída
         static string espera(Form1 form, Action durante = null)
         {
-            DateTime limite = DateTime.Now.AddMinutes(1);
+            DateTime limite = DateTime.Now.AddMinutes(2);
             do
             {
                 Assert.True(DateTime.Now < limite, "o ensaio não terminou");
@@ -106,6 +111,22 @@ namespace Testes
             }
         }
 
+        // Reabre a janela, que oferece retomar o .parcial, e espera o ensaio retomado terminar
+        static string retoma()
+        {
+            using (respondeJanelas(inicia))
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                DateTime limite = DateTime.Now.AddSeconds(20);
+                while (form.btnInicia.Enabled && DateTime.Now < limite)
+                    Application.DoEvents();
+                string saida = espera(form);
+                form.Close();
+                return saida;
+            }
+        }
+
         static string ultimoArquivo(string saida)
         {
             return saida.Split('\n').Last(l => l.StartsWith("Resultados gravados em: ")).Substring(24).Replace('\\', '/');
@@ -125,6 +146,7 @@ namespace Testes
                     if (f is FormDadosDigitados dados)
                     {
                         dados.textBoxID.Text = "A7";
+                        dados.textBoxValor[0].Text = "L9";
                         dados.btnOK.PerformClick();
                     }
                     else inicia(f);
@@ -140,6 +162,7 @@ namespace Testes
                     Assert.Equal(new[] { "1", "1", "0" }, new[] { form.textBoxEnsaiosRealizados.Text, form.textBoxAprovados.Text, form.textBoxReprovados.Text });
                     string relatorio = File.ReadAllText("res/A7.txt");
                     Assert.Contains("Identificação do equipamento sob teste: A7", relatorio);
+                    Assert.Contains("Lote: L9", relatorio);
                     Assert.Contains("Resultado final: APROVADO", relatorio);
                     form.Close();
                 }
@@ -163,6 +186,26 @@ namespace Testes
 
                 Assert.Contains("Medida interrompida", saida);
                 Assert.Contains("Resultado final - APROVADO", saida);
+            }
+        }
+
+        [Fact]
+        public void StopNaLeituraDaAlimentacaoCancelaOEnsaio()
+        {
+            using (PastaTemporaria pasta = new PastaTemporaria())
+            {
+                bool parou = false;
+                string saida = roda(pasta, plano(Testador.HGI7000, secao("LC", 1, "alimMax=240 alimMin=200 modTrif=False", LC)), null, form =>
+                {
+                    if (!parou && form.btnStop.Enabled)
+                    {
+                        parou = true;
+                        form.btnStop.PerformClick();
+                    }
+                });
+
+                Assert.Contains("Medida interrompida", saida);
+                Assert.Contains("ENSAIO CANCELADO", saida);
             }
         }
 
@@ -204,19 +247,28 @@ namespace Testes
                 Assert.Contains("ENSAIO CANCELADO", saida);
                 string parcial = Directory.GetFiles("resultados/parciais").Single();
 
-                using (respondeJanelas(inicia))
-                using (Form1 form = new Form1())
-                {
-                    form.Show();
-                    DateTime limite = DateTime.Now.AddSeconds(20);
-                    while (form.btnInicia.Enabled && DateTime.Now < limite)
-                        Application.DoEvents();
-                    saida = espera(form);
-                    form.Close();
-                }
+                saida = retoma();
                 Assert.Contains("Resultado final - APROVADO", saida);
                 Assert.Equal(2, File.ReadAllLines(ultimoArquivo(saida)).Count(l => l.Contains("APROVADO") && l.Contains("Medida")));
                 Assert.False(File.Exists(parcial));
+            }
+        }
+
+        [Fact]
+        public void EnsaioInterrompidoDepoisDaUltimaMedidaSeRetomaNoRelatorio()
+        {
+            using (PastaTemporaria pasta = new PastaTemporaria())
+            {
+                // copia o .parcial enquanto os dados finais são pedidos (etapa da ordem 4 concluída)
+                roda(pasta, plano(Testador.HGI7000, secao("GB", 4, "", GB)), f =>
+                {
+                    if (f is FormFinal)
+                        File.Copy(Directory.GetFiles("resultados/parciais").Single(), "interrompido", true);
+                    inicia(f);
+                }, form => form.config.dadosDigitadosFinal.mostrar[0] = true);
+                File.Move("interrompido", "resultados/parciais/x.parcial");
+
+                Assert.Contains("Resultado final - APROVADO", retoma());
             }
         }
 

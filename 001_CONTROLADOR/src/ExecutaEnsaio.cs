@@ -433,7 +433,8 @@ namespace CONTROLADOR
                 parcialRetomando = false;
                 // Turning off inicio for the resumed measurement forces the instruction screen, so
                 // the operator confirms the setup again before the high voltage is applied.
-                ensaio.configHP.medidas[i].inicio = false;
+                if (i < ensaio.configHP.num_medidas)   // interrompido depois da última medida da etapa
+                    ensaio.configHP.medidas[i].inicio = false;
             }
             else
             {
@@ -691,7 +692,8 @@ namespace CONTROLADOR
                 parcialRetomando = false;
                 // Same resume rule as in the HP stage: the resumed measurement always waits for
                 // operator confirmation.
-                ensaio.configGB.medidas[i].inicio = false;
+                if (i < ensaio.configGB.num_medidas)
+                    ensaio.configGB.medidas[i].inicio = false;
             }
             else
             {
@@ -930,7 +932,8 @@ namespace CONTROLADOR
                 i = parcialMedidasFinalizadas;
                 parcialRetomando = false;
                 // Same resume rule: the resumed IR measurement waits for operator confirmation.
-                ensaio.configIR.medidas[i].inicio = false;
+                if (i < ensaio.configIR.num_medidas)
+                    ensaio.configIR.medidas[i].inicio = false;
             }
             else
             {
@@ -1131,7 +1134,8 @@ namespace CONTROLADOR
                 i = parcialMedidasFinalizadas;
                 parcialRetomando = false;
                 // Same resume rule: the resumed LC measurement waits for operator confirmation.
-                ensaio.configLC.medidas[i].inicio = false;
+                if (i < ensaio.configLC.num_medidas)
+                    ensaio.configLC.medidas[i].inicio = false;
             }
             else
             {
@@ -1524,10 +1528,8 @@ namespace CONTROLADOR
                                 log.Error("Erro - Houve um problema na comunicação com o equipamento. Código: L02.");
                             }
                             pai.interrompeEnsaio = false;
-                            // The stop branch writes 3 into ifugaCA of measurement 0 instead of
-                            // into codErroRecebido.
-                            estado = 3;
-                            resultado.resultadoLC.medidas[i].ifugaCA = 3;
+                            estado = Definicoes.RESULTADO_MEDIDA.ERRO;
+                            pai.comunicacao.codErroRecebido = 3;
                             break;
                         }
                         Thread.Sleep(1000);
@@ -1584,9 +1586,7 @@ namespace CONTROLADOR
 
                     if (estado == Definicoes.RESULTADO_MEDIDA.ERRO)
                     {
-                        // Here the error message is picked with vAlim as the index, so on ERROR
-                        // the value in vAlim has to be in the range 0 to 11.
-                        s = "\t\t" + msgsErro[resultado.resultadoLC.vAlim];
+                        s = "\t\t" + msgsErro[pai.comunicacao.codErroRecebido];
                         textoSaida.BeginInvoke(escreveDelegate, new Object[] { s, Color.Red });
                         return false;
                     }
@@ -1620,7 +1620,8 @@ namespace CONTROLADOR
                 i = parcialMedidasFinalizadas;
                 parcialRetomando = false;
                 // Same resume rule: the resumed TF measurement waits for operator confirmation.
-                ensaio.configTF.medidas[i].inicio = false;
+                if (i < ensaio.configTF.num_medidas)
+                    ensaio.configTF.medidas[i].inicio = false;
             }
             else
             {

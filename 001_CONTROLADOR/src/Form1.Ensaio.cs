@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -15,7 +16,7 @@ namespace CONTROLADOR
         {
             comboBoxEnsaios.Items.Clear();
             if (Directory.Exists("ensaios"))
-                foreach (string arq in Directory.GetFiles("ensaios", "*.ens"))
+                foreach (string arq in Directory.GetFiles("ensaios", "*.ens").OrderBy(a => a))
                     comboBoxEnsaios.Items.Add(Path.GetFileName(arq));
             comboBoxEnsaios.SelectedItem = Path.GetFileName(ensaio.arquivo);
         }
@@ -37,9 +38,20 @@ namespace CONTROLADOR
                 return false;
             }
             ensaio = novo;
+            painelIndicadorHP.ajustaLayout(ensaio.testador);
             painelIndicadorGB.ajustaLayout(ensaio.testador);
-            if (painelIndicadorGB.IsHandleCreated)
+            painelIndicadorIR.ajustaLayout(ensaio.testador);
+            painelIndicadorLC.ajustaLayout(ensaio.testador);
+            painelIndicadorTF.ajustaLayout(ensaio.testador);
+            // zera posta nos painéis (BeginInvoke): só com a janela já criada
+            if (IsHandleCreated)
+            {
+                painelIndicadorHP.zera();
                 painelIndicadorGB.zera();
+                painelIndicadorIR.zera();
+                painelIndicadorLC.zera();
+                painelIndicadorTF.zera();
+            }
             return true;
         }
 
@@ -57,9 +69,8 @@ namespace CONTROLADOR
                 XmlDocument doc = new XmlDocument();
                 doc.Load(arq);
                 string arquivo = doc.SelectNodes("/Resultado/outras/arquivo")[0].InnerText;
-                // escolhe o ensaio na lista (o que o carrega) ou, fora dela, carrega-o direto
                 comboBoxEnsaios.SelectedItem = Path.GetFileName(arquivo);
-                if (ensaio.arquivo == arquivo || carregaEnsaio(arquivo))
+                if (carregaEnsaio(arquivo))
                     iniciaEnsaio(new ExecutaEnsaio(this, arq));
                 return;
             }
