@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -141,6 +142,7 @@ namespace Testes
                     secao("HP", 1, "", "tempo=1 tempoS=1 tempoD=1 freq=60 tensao=1000 tensaoInicial=500 tensaoFinal=500 corrente=5 correnteMin=1")
                     + secao("GB", 2, "", GB) + secao("LC", 3, "alimMax=240 alimMin=200 modTrif=False", LC)
                     + secao("IR", 4, "", "tensao=500 tempo=1 r_max=4000000 r_min=100 scanner0=0 scanner1=0 scanner2=0 scanner3=0")), true);
+                bool cancela = false;
                 using (respondeJanelas(f =>
                 {
                     if (f is FormDadosDigitados dados)
@@ -149,6 +151,8 @@ namespace Testes
                         dados.textBoxValor[0].Text = "L9";
                         dados.btnOK.PerformClick();
                     }
+                    else if (cancela && f is FormInstrucao instrucao)
+                        instrucao.btnCancelar.PerformClick();
                     else inicia(f);
                 }))
                 using (Form1 form = new Form1())
@@ -164,6 +168,14 @@ namespace Testes
                     Assert.Contains("Identificação do equipamento sob teste: A7", relatorio);
                     Assert.Contains("Lote: L9", relatorio);
                     Assert.Contains("Resultado final: APROVADO", relatorio);
+                    Assert.Equal(Color.Green, form.labelResultadoFinal.BackColor);
+
+                    // o ensaio seguinte, cancelado, começa sem o veredicto do anterior
+                    cancela = true;
+                    form.btnInicia.PerformClick();
+                    Assert.Contains("ENSAIO CANCELADO", espera(form));
+                    Assert.Equal("", form.labelResultadoFinal.Text);
+                    Assert.NotEqual(Color.Green, form.labelResultadoFinal.BackColor);
                     form.Close();
                 }
             }

@@ -45,14 +45,17 @@ namespace CONTROLADOR
             painelIndicadorTF.ajustaLayout(ensaio.testador);
             // zera posta nos painéis (BeginInvoke): só com a janela já criada
             if (IsHandleCreated)
-            {
-                painelIndicadorHP.zera();
-                painelIndicadorGB.zera();
-                painelIndicadorIR.zera();
-                painelIndicadorLC.zera();
-                painelIndicadorTF.zera();
-            }
+                zeraIndicadores();
             return true;
+        }
+
+        void zeraIndicadores()
+        {
+            painelIndicadorHP.zera();
+            painelIndicadorGB.zera();
+            painelIndicadorIR.zera();
+            painelIndicadorLC.zera();
+            painelIndicadorTF.zera();
         }
 
         /// <summary>
@@ -103,6 +106,10 @@ namespace CONTROLADOR
         {
             btnInicia.Enabled = false;
             comboBoxEnsaios.Enabled = false;
+            // sem o veredicto e as leituras do ensaio anterior
+            labelResultadoFinal.Text = "";
+            labelResultadoFinal.ResetBackColor();
+            zeraIndicadores();
             Thread thread = new Thread(executaEnsaio.Inicia);
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
