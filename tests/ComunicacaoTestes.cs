@@ -76,6 +76,13 @@ namespace Testes
             c.usb.testador.erroNaProximaLeitura(7);
             Assert.Equal(Definicoes.RESULTADO_MEDIDA.ERRO, c.solicitaRespostaHP(new ConfigEnsaio { testador = 0x68 }, new Resultado(), 0, ref etapa, 3));
             Assert.Equal(7, c.codErroRecebido);
+
+            // a leitura do GB já guardada (em A) não é dividida de novo por 10
+            Resultado r = new Resultado { resultadoGB = new ResultadoGB(1) };
+            r.resultadoGB.medidas[0].i = 25;
+            c.usb.testador.erroNaProximaLeitura(7);
+            Assert.Equal(Definicoes.RESULTADO_MEDIDA.ERRO, c.solicitaRespostaGB(new ConfigEnsaio { testador = 0x68 }, r, 0, 3));
+            Assert.Equal(25, r.resultadoGB.medidas[0].i);
         }
 
         [Fact]
@@ -85,6 +92,32 @@ namespace Testes
 
             c.usb.testador.ligado = false;
             Assert.False(c.enviaPacote(2));
+        }
+
+        [Fact]
+        public void WifiJuntaARespostaQueChegaEmPartes()
+        {
+            using (PastaTemporaria pasta = new PastaTemporaria())
+            {
+                pasta.Escreve("rsc/config", "<Configs><TCP><habilitada>True</habilitada><server>127.0.0.1</server></TCP></Configs>");
+                pasta.Escreve("registros/r1", "");
+                ServidorTestador servidor = new ServidorTestador(new TestadorSimulado { pastaRegistros = "registros" }, 13000) { respostaEmPartes = true };
+                servidor.inicia();
+                Form1 form = new Form1();
+                try
+                {
+                    form.Show();
+                    Assert.True(espera(() => form.comboBoxResultados.Items.Count > 0));
+                    Assert.Equal("Dispositivo WIFI conectado.HGI7000 ID: 1234 Firmware: 1.37", form.toolStripStatusLabel1.Text);
+                    Assert.Equal(new[] { "1/1" }, form.comboBoxResultados.Items.Cast<string>());
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                    servidor.para();
+                }
+            }
         }
 
         [Fact]

@@ -801,9 +801,8 @@ namespace CONTROLADOR
                 resultado.resultadoGB.medidas[resultadoIndex].r += (ushort)(pacoteRecebido[5] << 8);
             }
 
-            // This scaling runs even when no reading was received, so on a failed poll the
-            // existing value is divided by 10 again.
-            if (ensaio.testador != 0x69 && ensaio.testador != 0x36)
+            // Only a reading just received is scaled, so a failed poll leaves the stored value as it is.
+            if (ensaio.testador != 0x69 && ensaio.testador != 0x36 && (retorno == 5 || retorno == 6))
                 resultado.resultadoGB.medidas[resultadoIndex].i = resultado.resultadoGB.medidas[resultadoIndex].i / 10;
 
             return retorno;

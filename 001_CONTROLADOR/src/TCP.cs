@@ -42,12 +42,12 @@ namespace CONTROLADOR
          public StatusTransmissao statusTransmissao;
 
         //threads
-        private bool threadConexaoFechar = false;
+        private volatile bool threadConexaoFechar = false;
         /// <summary>
         /// desconectar spins on this flag, so threadConexao must clear it on its way out or
         /// desconectar never returns.
         /// </summary>
-        private bool threadConexaoRodando = false;       
+        private volatile bool threadConexaoRodando = false;       
 
         //construtor 
         public TCP(Form1 _form1, string _server)
@@ -92,6 +92,7 @@ namespace CONTROLADOR
                     {
                         //caso der erro informa
                         conectado = false;
+                        client.Close();
                         log.Error("Erro na conexão. IP: " + server);
                         log.Debug(e, "Exceção");
                     }
@@ -129,8 +130,8 @@ namespace CONTROLADOR
                 {
                     // The ping loop ends on the first failed reply, on conectado going false, or
                     // on threadConexaoFechar; pings are skipped while form1.ensaioExecutando is
-                    // set so they do not disturb a transfer.
-                    pinger = new Ping();
+                    // set so they do not disturb a transfer. One Ping serves every reconnection.
+                    if (pinger == null) pinger = new Ping();
 
                     PingReply reply;
 
@@ -143,8 +144,12 @@ namespace CONTROLADOR
                         {
                             // Waits up to 5000 ms for a reply, so with the 1 s sleep a drop is
                             // seen within about 6 s.
-                            reply = pinger.Send(server,5000);
-                            if (reply.Status != IPStatus.Success) sucesso = false;
+                            try
+                            {
+                                reply = pinger.Send(server,5000);
+                                if (reply.Status != IPStatus.Success) sucesso = false;
+                            }
+                            catch (PingException) { sucesso = false; }
                             //conexão fechada pelo dispositivo (o ping ao computador não a percebe)
                             try { if (client.Client.Poll(0, SelectMode.SelectRead) && client.Available == 0) sucesso = false; }
                             catch { sucesso = false; }
@@ -188,8 +193,12 @@ namespace CONTROLADOR
                 //só pinga se não estiver transmitindo algo para não atrapalhar
                 if (!form1.ensaioExecutando)
                 {
-                    reply = pinger.Send(server,5000);
-                    if (reply.Status != IPStatus.Success) sucesso = false;
+                    try
+                    {
+                        reply = pinger.Send(server,5000);
+                        if (reply.Status != IPStatus.Success) sucesso = false;
+                    }
+                    catch (PingException) { sucesso = false; }
                 }
 
                 //espera 5 segundos
@@ -203,8 +212,8 @@ namespace CONTROLADOR
         }
 
         /// <summary>
-        /// Both buffers must hold at least 64 bytes; one write of 64 bytes, then at most one read
-        /// of up to 64 bytes.
+        /// Both buffers must hold at least 64 bytes; one write of 64 bytes, then reads until the
+        /// 64-byte reply is whole.
         /// </summary>
         public void enviaDados(byte[] bufferEnviar, byte[] bufferReceber)
         {
@@ -228,16 +237,13 @@ namespace CONTROLADOR
                 //lê a resposta
                 Stopwatch timeout = Stopwatch.StartNew();
 
-                // Busy-waits up to 500 ms for the reply, holding a CPU core the whole time.
-                while (!stream.DataAvailable && timeout.ElapsedMilliseconds < 500)
+                // Busy-waits up to 500 ms for the reply, holding a CPU core the whole time. A
+                // reply split across TCP segments is read piece by piece until its 64 bytes are in.
+                while (tam_lido < 64 && timeout.ElapsedMilliseconds < 500)
                 {
-
+                    if (stream.DataAvailable)
+                        tam_lido += stream.Read(bufferReceber, tam_lido, 64 - tam_lido);
                 }
-
-                // A single Read can return fewer than 64 bytes; any count above zero counts as
-                // received.
-                if (stream.DataAvailable)
-                    tam_lido = stream.Read(bufferReceber, 0, 64);
 
             }
             catch
@@ -249,7 +255,7 @@ namespace CONTROLADOR
             // kept.
             if (statusTransmissao == StatusTransmissao.ENVIANDO_PACOTE)
             {
-                if (tam_lido > 0)
+                if (tam_lido == 64)
                     statusTransmissao = StatusTransmissao.PACOTE_RECEBIDO;
                 else
                     statusTransmissao = StatusTransmissao.LEITURA_TIMEOUT;
@@ -272,8 +278,8 @@ namespace CONTROLADOR
             // attempt.
             if (client != null) client.Close();
 
-            //aguarda fechar as threads
-            while (threadConexaoRodando) { }
+            //aguarda fechar as threads, atendendo o que a thread de conexão pede à janela
+            while (threadConexaoRodando) Application.DoEvents();
 
             //reseta estado de conexão
             conectado = false;
