@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using CONTROLADOR;
@@ -299,6 +304,66 @@ namespace Testes
 
                 Assert.EndsWith(fim, arquivo);
                 Assert.Contains(conteudo, File.ReadAllText(arquivo));
+            }
+        }
+
+        // Textos das páginas de um PDF do PdfSharpCore, cada um com "está entre as pontas de uma borda
+        // esquerda (x = 50) das tabelas da página": as strings de glifos <...> Tj de cada BT..ET, traduzidas
+        // pelos mapas ToUnicode das fontes, na altura somada dos Td
+        static List<Tuple<string, bool>> textosPDF(string arquivo)
+        {
+            Encoding bytes = Encoding.GetEncoding(28591);
+            Dictionary<string, char> glifos = new Dictionary<string, char>();
+            List<string> paginas = new List<string>();
+            foreach (Match m in Regex.Matches(bytes.GetString(File.ReadAllBytes(arquivo)), "stream\\r?\\n(.*?)endstream", RegexOptions.Singleline))
+            {
+                string fluxo = m.Groups[1].Value;
+                if (fluxo.StartsWith("x"))
+                    using (var r = new StreamReader(new DeflateStream(new MemoryStream(bytes.GetBytes(fluxo.Substring(2))), CompressionMode.Decompress), bytes))
+                        fluxo = r.ReadToEnd();
+                foreach (Match g in Regex.Matches(fluxo, "<(\\w{4})><\\w{4}><(\\w{4})>"))
+                    glifos[g.Groups[1].Value] = (char)Convert.ToInt32(g.Groups[2].Value, 16);
+                if (fluxo.Contains(" Tj")) paginas.Add(fluxo);
+            }
+            List<Tuple<string, bool>> textos = new List<Tuple<string, bool>>();
+            foreach (string p in paginas)
+            {
+                var bordas = Regex.Matches(p, "(?m)^50 ([\\d.]+) m\\s*50 ([\\d.]+) l").Cast<Match>()
+                    .Select(b => new[] { double.Parse(b.Groups[1].Value, CultureInfo.InvariantCulture), double.Parse(b.Groups[2].Value, CultureInfo.InvariantCulture) }).ToList();
+                double y = 0;
+                foreach (Match t in Regex.Matches(p, "\\bBT\\b|(-?[\\d.]+) Td|<([0-9A-F\\s]+)> Tj"))
+                    if (t.Value == "BT") y = 0;
+                    else if (t.Groups[1].Success) y += double.Parse(t.Groups[1].Value, CultureInfo.InvariantCulture);
+                    else
+                    {
+                        string hex = Regex.Replace(t.Groups[2].Value, "\\s", "");
+                        textos.Add(Tuple.Create(string.Concat(Enumerable.Range(0, hex.Length / 4).Select(i => glifos[hex.Substring(i * 4, 4)])),
+                            bordas.Any(b => y <= b[0] && y >= b[1])));
+                    }
+            }
+            return textos;
+        }
+
+        // PDF com a configuração de muitas medidas: cada texto fica dentro da borda do seu bloco (e o bloco
+        // inteiro na página), fora o título e o rodapé; o TF mostra os limites da potência ativa e da aparente
+        [Theory]
+        [InlineData(Testador.HG371TF371, "TF", "", "tomada=1 vlim=100 ilim=2 tempo=1 vmin=95 vmax=95 imin=1 imax=1 papmin=10 papmax=1000 patmin=5 patmax=900 fpmin=0 fpmax=1")]
+        [InlineData(Testador.HGI7000, "LC", "alimMax=240 alimMin=200 modTrif=True", LC)]
+        public void PDFComConfiguracaoCabeNasBordas(byte testador, string etapa, string camposSecao, string medida)
+        {
+            using (PastaTemporaria pasta = new PastaTemporaria())
+            {
+                prepara(pasta, plano(testador, secao(etapa, 1, camposSecao, Enumerable.Repeat(medida, 40).ToArray()), TipoOpcaoGravacao.PDF_ID));
+                using (Form1 form = new Form1())
+                {
+                    ConfigEnsaio ensaio = new ConfigEnsaio();
+                    ensaio.carregaXML("ensaios/plano.ens");
+                    List<Tuple<string, bool>> textos = textosPDF(new ResultadoPDF(form, ensaio, new Resultado(form, ensaio)).gravaResultadoPDF());
+
+                    Assert.Equal(40, textos.Count(t => t.Item1 == "Aprovado"));
+                    Assert.All(textos.Where(t => t.Item1 != "Ensaio de segurança elétrica" && !t.Item1.StartsWith("Pág ")), t => Assert.True(t.Item2, t.Item1));
+                    if (etapa == "TF") Assert.Contains(textos, t => t.Item1 == "Pot. ativa: 5W a 900W  Pot. aparente: 10VA a 1000VA");
+                }
             }
         }
 

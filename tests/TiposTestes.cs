@@ -58,6 +58,21 @@ namespace Testes
         }
 
         [Fact]
+        public void TXTUnicoQueFalhouNaoPrendeOArquivo()
+        {
+            using (var pasta = new PastaTemporaria())
+            {
+                Resultado falho = novoResultado();
+                falho.ordemHP = 1;      // sem resultadoHP: o relatório falha depois de aberto o arquivo
+                Assert.Single(EditorTestes.FechaModais(() => Assert.Null(new ResultadoTXT(form1(), falho).gravaResultadoTXT(true, "r.txt"))));
+                string arquivo = null;
+                Assert.Empty(EditorTestes.FechaModais(() => arquivo = new ResultadoTXT(form1(), resultadoHG371()).gravaResultadoTXT(true, "r.txt")));
+                Assert.Equal("r.txt", arquivo);
+                Assert.Contains("Identificação do equipamento sob teste: A7", File.ReadAllText("r.txt"));
+            }
+        }
+
+        [Fact]
         public void CSVUnicoAcrescentaSemRepetirCabecalho()
         {
             using (var pasta = new PastaTemporaria())

@@ -1037,9 +1037,9 @@ namespace CONTROLADOR
                 lines = 1;
                 if (mostraObs)
                     if (!String.IsNullOrEmpty(ensaio.configLC.medidas[j].observacao)) lines++;
-                // Reserves 4 configuration rows. The non-IEC branch draws 4 rows only when
-                // temModTrif is set, and 3 otherwise.
-                if (mostraConfig) lines += 4;
+                // Reserves the configuration rows drawn below: the heading and 3 rows, plus the
+                // SF row that the non-IEC branch draws when temModTrif is set.
+                if (mostraConfig) lines += (ensaio.configLC.temModTrif && resultado.testador != 105 && resultado.testador != 54) ? 5 : 4;
                 if (mostraInstru)
                 {
                     if (gfx.MeasureString(ensaio.configLC.medidas[j].instrucao, fontInstrucao).Width <= 341d)
@@ -1171,10 +1171,10 @@ namespace CONTROLADOR
             for (int j = 0; j < resultado.resultadoTF.quantMedidas; j++)
             {
                 lines = 1;
-                // Reserves 2 configuration rows. For testers other than 105 and 54 the code below
-                // draws a second "Configurações:" heading and two data lines, which is 4 rows in
+                // Reserves the configuration rows drawn below: 2 for testers 105 and 54; for the
+                // others a second "Configurações:" heading and two data lines, which is 4 rows in
                 // all.
-                if (mostraConfig) lines += 2;
+                if (mostraConfig) lines += ((resultado.testador == 105) || (resultado.testador == 54)) ? 2 : 4;
                 if (mostraInstru)
                 {
                     if (gfx.MeasureString(ensaio.configTF.medidas[j].instrucao, fontInstrucao).Width <= 341d)
@@ -1232,7 +1232,7 @@ namespace CONTROLADOR
                         offset += lineHeight;
                         gfx.DrawString("Tensão: " + ensaio.configTF.medidas[j].v_min.ToString() + "V a " + ensaio.configTF.medidas[j].v_max.ToString() + "V  Corrente: " + ensaio.configTF.medidas[j].i_min.ToString() + "A a " + ensaio.configTF.medidas[j].i_max.ToString() + "A  FP: " + ensaio.configTF.medidas[j].fp_min.ToString() + "  a " + ensaio.configTF.medidas[j].fp_max.ToString(), fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                         offset += lineHeight;
-                        gfx.DrawString("Pot. ativa: " + ensaio.configTF.medidas[j].pap_min.ToString() + "W a " + ensaio.configTF.medidas[j].pap_max.ToString() + "W  Pot. aparente: " + ensaio.configTF.medidas[j].pap_min.ToString() + "VA a " + ensaio.configTF.medidas[j].pap_max.ToString() + "VA", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
+                        gfx.DrawString("Pot. ativa: " + ensaio.configTF.medidas[j].pat_min.ToString() + "W a " + ensaio.configTF.medidas[j].pat_max.ToString() + "W  Pot. aparente: " + ensaio.configTF.medidas[j].pap_min.ToString() + "VA a " + ensaio.configTF.medidas[j].pap_max.ToString() + "VA", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                         offset += lineHeight;
                     }
                 }

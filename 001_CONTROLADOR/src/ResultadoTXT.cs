@@ -174,6 +174,8 @@ namespace CONTROLADOR
                     "Erro de gravação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 log.Error("Erro na gravação do arquivo: " + nomeArq);
                 log.Debug(ex, "Exceção");
+                // The file opened before the error is closed, so it is not left locked.
+                try { sr?.Close(); fs?.Close(); } catch (IOException) { }
                 // Null tells the caller nothing was saved; on success the caller gets the path
                 // actually used, which may have a "(n)" suffix.
                 return null;
