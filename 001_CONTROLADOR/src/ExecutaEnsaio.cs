@@ -2010,8 +2010,8 @@ namespace CONTROLADOR
 
         /// <summary>
         /// Writes the result so far, plus the position to resume from, to resultados/parciais. The
-        /// file is named after the id, or after the start time when the id is empty, so two runs
-        /// with the same id share one file.
+        /// file is named after the id, with '_' for each character a file name cannot hold, or
+        /// after the start time when the id is empty, so two runs with the same id share one file.
         /// </summary>
         public void gravaEnsaioParcial()
         {
@@ -2020,7 +2020,7 @@ namespace CONTROLADOR
             if (string.IsNullOrEmpty(resultado.id))
                 parcialArquivo = "resultados/parciais/" + resultado.data.ToString("dd-MM-yyyy-HH-mm-ss") + ".parcial";
             else
-                parcialArquivo = "resultados/parciais/" + resultado.id + ".parcial";
+                parcialArquivo = "resultados/parciais/" + string.Join("_", resultado.id.Split(Path.GetInvalidFileNameChars())) + ".parcial";
             // The file is written first and then reloaded so the extra "outras" element can be
             // appended after the serialized Resultado.
             Utils.WriteToXmlFile<Resultado>(parcialArquivo, resultado, false);

@@ -39,7 +39,7 @@ namespace CONTROLADOR
                     // UI from hanging long when the server is unreachable.
                     string strParaConectar = "Data Source=" + servidor + ";Initial Catalog=" + bd + ";Integrated Security=sspi;Connection Timeout=2";
 
-                    SqlConnection Conexao = new SqlConnection(strParaConectar);
+                    using SqlConnection Conexao = new SqlConnection(strParaConectar);
                     Conexao.Open();
 
                     string sqlInsert = "INSERT INTO Validacao (datahora, usuario, tipo, obs) VALUES (@datahora, @usuario, @tipo, @obs)";
@@ -142,9 +142,10 @@ namespace CONTROLADOR
 
                     string strParaConectar = "Data Source=" + servidor + ";Initial Catalog=" + bd + ";Integrated Security=sspi;Connection Timeout=2";
 
-                    // Overwrites relatorio_validacao.csv in the working directory on each run.
-                    StreamWriter stWriter = new StreamWriter("relatorio_validacao.csv");
-                    SqlConnection Conexao = new SqlConnection(strParaConectar);
+                    // Overwrites relatorio_validacao.csv in the working directory on each run. The
+                    // file and the connection are closed on leaving the block, on error too.
+                    using StreamWriter stWriter = new StreamWriter("relatorio_validacao.csv");
+                    using SqlConnection Conexao = new SqlConnection(strParaConectar);
                     SqlCommand Exe = new SqlCommand(sqlSelect, Conexao);
                     Conexao.Open();
 
