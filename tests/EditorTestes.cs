@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -89,14 +90,22 @@ namespace Testes
             foreach (MethodInfo m in typeof(Form1).GetMethods())
                 if (m.Name.StartsWith("atualizaDataGrid")) m.Invoke(a, null);
             string arquivo = Path.Combine(Environment.CurrentDirectory, "plano.ens");
-            Chama(a, "salvaEnsaioXML", arquivo);
-            using (Form1 b = NovoForm1())
+            // gravado numa máquina com vírgula decimal e aberto noutra com ponto
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            try
             {
-                Chama(b, "carregarArquivoXML", arquivo);
-                string lido = Conteudo(b);
-                Assert.Equal(Conteudo(a), lido);
-                foreach (string g in grades) Assert.Contains("\n" + g + ": 1", lido);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+                Chama(a, "salvaEnsaioXML", arquivo);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                using (Form1 b = NovoForm1())
+                {
+                    Chama(b, "carregarArquivoXML", arquivo);
+                    string lido = Conteudo(b);
+                    Assert.Equal(Conteudo(a), lido);
+                    foreach (string g in grades) Assert.Contains("\n" + g + ": 1", lido);
+                }
             }
+            finally { Thread.CurrentThread.CurrentCulture = cultura; }
         }
 
         [Fact]
@@ -164,6 +173,18 @@ namespace Testes
                 f.ensaio.configLGI2000IR.medidas.Add(new ConfigMedidaIR { tipo = 2, tempo = 4, r_min = 2000, r_max = 200000000 });
                 f.ensaio.configLGI2000TF.medidas.Add(new ConfigMedidaTF { inicio = true, tempo = 9, v_min = 200, v_max = 240, i_min = 1, i_max = 8, limite_pi = 10, limite_v = 250 });
                 IdaEVolta(f, "dataGridGB", "dataGridLC", "dataGridIR", "dataGridTF");
+
+                // um plano sem parte aplicada, classe nem rede ("0") desmarca as escolhidas antes
+                string vazio = Path.Combine(Environment.CurrentDirectory, "vazio.ens");
+                using (Form1 g = NovoForm1())
+                {
+                    g.radioButtonTestadorLGI2000.Checked = true;
+                    Chama(g, "salvaEnsaioXML", vazio);
+                    g.radioButtonPABF.Checked = g.radioButtonClasseProtII.Checked = g.radioButtonRedeCND.Checked = true;
+                    Chama(g, "carregarArquivoXML", vazio);
+                    Assert.True(g.radioButtonPA0.Checked);
+                    Assert.False(g.radioButtonClasseProtII.Checked || g.radioButtonRedeCND.Checked);
+                }
             }
         }
 

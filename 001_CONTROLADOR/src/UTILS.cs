@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -167,7 +168,8 @@ namespace CONTROLADOR
             //efetua leitura
             if (doc.SelectSingleNode(node) != null)
             {
-                return Convert.ToDouble(doc.SelectNodes(node)[index].InnerText);
+                // Written with a period (the editor); the comma of files saved before is read too
+                return Convert.ToDouble(doc.SelectNodes(node)[index].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
             }
             //caso não exista retorna o padrão
             else

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
@@ -87,23 +88,21 @@ namespace editor {
 					// write and read the same elements.
 					this.ensaio.configHG371TF.medidas[i].preencheXML(writer);
 					writer.WriteElementString("tomada", this.ensaio.configHG371TF.medidas[i].tomada.ToString());
-					// These values pass through ToString() with the current culture, and the
-					// loader parses them with the current culture too. Under a culture with a
-					// comma separator, a decimal 0.5 is saved as "0,5" and will not parse the same
-					// under a period-separator culture.
+					// Decimal values are written with a period, whatever the culture; the loader
+					// also takes the comma of files saved before, so 0.5 reads back as 0.5 anywhere.
 					writer.WriteElementString("vlim", this.ensaio.configHG371TF.medidas[i].vLimite.ToString());
-					writer.WriteElementString("ilim", this.ensaio.configHG371TF.medidas[i].iLimite.ToString());
+					writer.WriteElementString("ilim", this.ensaio.configHG371TF.medidas[i].iLimite.ToString(CultureInfo.InvariantCulture));
 					writer.WriteElementString("tempo", this.ensaio.configHG371TF.medidas[i].tempo.ToString());
 					writer.WriteElementString("vmin", this.ensaio.configHG371TF.medidas[i].vMin.ToString());
 					writer.WriteElementString("vmax", this.ensaio.configHG371TF.medidas[i].vMax.ToString());
-					writer.WriteElementString("imin", this.ensaio.configHG371TF.medidas[i].iMin.ToString());
-					writer.WriteElementString("imax", this.ensaio.configHG371TF.medidas[i].iMax.ToString());
+					writer.WriteElementString("imin", this.ensaio.configHG371TF.medidas[i].iMin.ToString(CultureInfo.InvariantCulture));
+					writer.WriteElementString("imax", this.ensaio.configHG371TF.medidas[i].iMax.ToString(CultureInfo.InvariantCulture));
 					writer.WriteElementString("papmin", this.ensaio.configHG371TF.medidas[i].papMin.ToString());
 					writer.WriteElementString("papmax", this.ensaio.configHG371TF.medidas[i].papMax.ToString());
 					writer.WriteElementString("patmin", this.ensaio.configHG371TF.medidas[i].patMin.ToString());
 					writer.WriteElementString("patmax", this.ensaio.configHG371TF.medidas[i].patMax.ToString());
-					writer.WriteElementString("fpmin", this.ensaio.configHG371TF.medidas[i].fpMin.ToString());
-					writer.WriteElementString("fpmax", this.ensaio.configHG371TF.medidas[i].fpMax.ToString());
+					writer.WriteElementString("fpmin", this.ensaio.configHG371TF.medidas[i].fpMin.ToString(CultureInfo.InvariantCulture));
+					writer.WriteElementString("fpmax", this.ensaio.configHG371TF.medidas[i].fpMax.ToString(CultureInfo.InvariantCulture));
 					writer.WriteEndElement();
 				}
 				// Closes ensaioTF. The inner WriteEndElement closes each medidaTF, and the else
@@ -140,18 +139,18 @@ namespace editor {
 					this.ensaio.configHG371TF.medidas[num].extraiXML(doc, "/configEnsaio/ensaioTF/medidaTF", j);
 					this.ensaio.configHG371TF.medidas[num].tomada = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/tomada")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].vLimite = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/vlim")[j].InnerText);
-					this.ensaio.configHG371TF.medidas[num].iLimite = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/ilim")[j].InnerText);
+					this.ensaio.configHG371TF.medidas[num].iLimite = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/ilim")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 					this.ensaio.configHG371TF.medidas[num].tempo = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/tempo")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].vMin = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/vmin")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].vMax = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/vmax")[j].InnerText);
-					this.ensaio.configHG371TF.medidas[num].iMin = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/imin")[j].InnerText);
-					this.ensaio.configHG371TF.medidas[num].iMax = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/imax")[j].InnerText);
+					this.ensaio.configHG371TF.medidas[num].iMin = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/imin")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
+					this.ensaio.configHG371TF.medidas[num].iMax = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/imax")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 					this.ensaio.configHG371TF.medidas[num].papMin = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/papmin")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].papMax = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/papmax")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].patMin = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/patmin")[j].InnerText);
 					this.ensaio.configHG371TF.medidas[num].patMax = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/patmax")[j].InnerText);
-					this.ensaio.configHG371TF.medidas[num].fpMin = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/fpmin")[j].InnerText);
-					this.ensaio.configHG371TF.medidas[num].fpMax = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/fpmax")[j].InnerText);
+					this.ensaio.configHG371TF.medidas[num].fpMin = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/fpmin")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
+					this.ensaio.configHG371TF.medidas[num].fpMax = Convert.ToDecimal(doc.SelectNodes("/configEnsaio/ensaioTF/medidaTF/fpmax")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 				}
 			}
 		}
@@ -170,7 +169,7 @@ namespace editor {
 					writer.WriteStartElement("medidaGB");
 					writer.WriteElementString("numero", i.ToString());
 					this.ensaio.configHG371GB.medidas[i].preencheXML(writer);
-					writer.WriteElementString("corrente", this.ensaio.configHG371GB.medidas[i].i.ToString());
+					writer.WriteElementString("corrente", this.ensaio.configHG371GB.medidas[i].i.ToString(CultureInfo.InvariantCulture));
 					writer.WriteElementString("rMax", this.ensaio.configHG371GB.medidas[i].rmax.ToString());
 					writer.WriteElementString("rMin", this.ensaio.configHG371GB.medidas[i].rmin.ToString());
 					writer.WriteElementString("tempo", this.ensaio.configHG371GB.medidas[i].tempo.ToString());
@@ -192,7 +191,7 @@ namespace editor {
 				for (int j = 0; j < quant; j++) {
 					int num = (int)Convert.ToUInt32(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/numero")[j].InnerText);
 					this.ensaio.configHG371GB.medidas[num].extraiXML(doc, "/configEnsaio/ensaioGB/medidaGB", j);
-					this.ensaio.configHG371GB.medidas[num].i = Convert.ToDouble(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/corrente")[j].InnerText);
+					this.ensaio.configHG371GB.medidas[num].i = Convert.ToDouble(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/corrente")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 					this.ensaio.configHG371GB.medidas[num].rmax = Convert.ToInt16(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/rMax")[j].InnerText);
 					this.ensaio.configHG371GB.medidas[num].rmin = Utils.XMLextraiInt(doc, "/configEnsaio/ensaioGB/medidaGB/rMin", j, 0);
 					this.ensaio.configHG371GB.medidas[num].tempo = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/tempo")[j].InnerText);
@@ -209,7 +208,7 @@ namespace editor {
 					writer.WriteStartElement("medidaGB");
 					writer.WriteElementString("numero", i.ToString());
 					this.ensaio.configHGI7000GB.medidas[i].preencheXML(writer);
-					writer.WriteElementString("corrente", this.ensaio.configHGI7000GB.medidas[i].i.ToString());
+					writer.WriteElementString("corrente", this.ensaio.configHGI7000GB.medidas[i].i.ToString(CultureInfo.InvariantCulture));
 					writer.WriteElementString("rMax", this.ensaio.configHGI7000GB.medidas[i].rmax.ToString());
 					writer.WriteElementString("rMin", this.ensaio.configHGI7000GB.medidas[i].rmin.ToString());
 					writer.WriteElementString("tempo", this.ensaio.configHGI7000GB.medidas[i].tempo.ToString());
@@ -234,7 +233,7 @@ namespace editor {
 				for (int j = 0; j < quant; j++) {
 					int num = (int)Convert.ToUInt32(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/numero")[j].InnerText);
 					this.ensaio.configHGI7000GB.medidas[num].extraiXML(doc, "/configEnsaio/ensaioGB/medidaGB", j);
-					this.ensaio.configHGI7000GB.medidas[num].i = Convert.ToDouble(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/corrente")[j].InnerText);
+					this.ensaio.configHGI7000GB.medidas[num].i = Convert.ToDouble(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/corrente")[j].InnerText.Replace(',', '.'), CultureInfo.InvariantCulture);
 					this.ensaio.configHGI7000GB.medidas[num].rmax = Convert.ToInt16(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/rMax")[j].InnerText);
 					this.ensaio.configHGI7000GB.medidas[num].rmin = Utils.XMLextraiInt(doc, "/configEnsaio/ensaioGB/medidaGB/rMin", j, 0);
 					this.ensaio.configHGI7000GB.medidas[num].tempo = Convert.ToInt32(doc.SelectNodes("/configEnsaio/ensaioGB/medidaGB/tempo")[j].InnerText);
@@ -257,8 +256,8 @@ namespace editor {
 					// reads them back under these names.
 					writer.WriteElementString("tensaoMinima", this.ensaio.configHG371HP.medidas[i].vmin.ToString());
 					writer.WriteElementString("tensaoMaxima", this.ensaio.configHG371HP.medidas[i].vmax.ToString());
-					writer.WriteElementString("corrente", this.ensaio.configHG371HP.medidas[i].imax.ToString());
-					writer.WriteElementString("correnteMin", this.ensaio.configHG371HP.medidas[i].imin.ToString());
+					writer.WriteElementString("corrente", this.ensaio.configHG371HP.medidas[i].imax.ToString(CultureInfo.InvariantCulture));
+					writer.WriteElementString("correnteMin", this.ensaio.configHG371HP.medidas[i].imin.ToString(CultureInfo.InvariantCulture));
 					writer.WriteEndElement();
 				}
 				writer.WriteEndElement();
@@ -304,8 +303,8 @@ namespace editor {
 					writer.WriteElementString("tensao", this.ensaio.configHGI7000HP.medidas[i].v.ToString());
 					writer.WriteElementString("tensaoInicial", this.ensaio.configHGI7000HP.medidas[i].vI.ToString());
 					writer.WriteElementString("tensaoFinal", this.ensaio.configHGI7000HP.medidas[i].vF.ToString());
-					writer.WriteElementString("corrente", this.ensaio.configHGI7000HP.medidas[i].imax.ToString());
-					writer.WriteElementString("correnteMin", this.ensaio.configHGI7000HP.medidas[i].imin.ToString());
+					writer.WriteElementString("corrente", this.ensaio.configHGI7000HP.medidas[i].imax.ToString(CultureInfo.InvariantCulture));
+					writer.WriteElementString("correnteMin", this.ensaio.configHGI7000HP.medidas[i].imin.ToString(CultureInfo.InvariantCulture));
 					writer.WriteEndElement();
 				}
 				writer.WriteEndElement();

@@ -364,19 +364,22 @@ namespace editor
                     if (tipo == "B") radioButtonPAB.Checked = true;
                     else if (tipo == "BF") radioButtonPABF.Checked = true;
                     else if (tipo == "CF") radioButtonPACF.Checked = true;
+                    else radioButtonPA0.Checked = true;
                     //classe de protecao
                     tipo = doc.SelectNodes("/configEnsaio/geral/ClasseProt")[0].InnerText;
-                    // A value that matches none of these strings changes no button, including the
-                    // "0" written when no class is chosen. The network value below follows the
-                    // same rule.
+                    // A value that matches none of these strings, such as the "0" written when no
+                    // class is chosen, leaves no button checked. The network value below follows
+                    // the same rule.
                     if (tipo == "I") radioButtonClasseProtI.Checked = true;
                     else if (tipo == "II") radioButtonClasseProtII.Checked = true;
                     else if (tipo == "BAT") radioButtonClasseProtBat.Checked = true;
+                    else radioButtonClasseProtI.Checked = radioButtonClasseProtII.Checked = radioButtonClasseProtBat.Checked = false;
                     //rede
                     tipo = doc.SelectNodes("/configEnsaio/geral/Rede")[0].InnerText;
                     if (tipo == "EIP") radioButtonRedeEIP.Checked = true;
                     else if (tipo == "CND") radioButtonRedeCND.Checked = true;
                     else if (tipo == "CAD") radioButtonRedeCAD.Checked = true;
+                    else radioButtonRedeEIP.Checked = radioButtonRedeCND.Checked = radioButtonRedeCAD.Checked = false;
                 }
 
                 //configuracoes para HGI7000
