@@ -108,6 +108,28 @@ namespace Testes
         }
 
         [Fact]
+        public void GradeLCSemCelulaOuColunaAtualNaoQuebra()
+        {
+            using (new PastaTemporaria())
+            {
+                Form1 f = Editor("HGI7000");
+                DataGridView lc = (DataGridView)Campo(f, "dataGridHGI7000LC");
+                // clonar com a grade LC vazia não faz nada
+                Chama(f, "buttonClonarMedida_Click");
+                Assert.Empty(f.ensaio.configHGI7000LC.medidas);
+
+                // célula atual numa coluna SF, que some ao desligar o módulo trifásico
+                for (int i = 0; i < 3; i++) f.ensaio.configHGI7000LC.medidas.Add(new ConfigMedidaHGI7000LC());
+                CheckBox trifasico = (CheckBox)Campo(f, "checkBoxModTrif");
+                trifasico.Checked = true;
+                lc.CurrentCell = lc.Rows[2].Cells[19];
+                trifasico.Checked = false;
+                Assert.Equal(18, lc.ColumnCount);
+                Assert.Equal(3, lc.RowCount);
+            }
+        }
+
+        [Fact]
         public void ClonaGrupoLCInsereCopiasNaPosicao()
         {
             using (new PastaTemporaria())

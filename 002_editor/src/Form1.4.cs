@@ -398,13 +398,14 @@ namespace editor
             
             dataGridHGI7000LC.ClearSelection();
 
-            // The same row and column indexes are restored after the rebuild. After a move, that
+            // The same row and column indexes are restored after the rebuild, when they still
+            // exist (a deleted last row or a dropped SF column do not). After a move, that
             // position holds the neighbouring measurement, not the one that was moved.
-            if (rowCurrent > 0)
+            if (rowCurrent > 0 && rowCurrent < dataGridHGI7000LC.RowCount && colCurrent < dataGridHGI7000LC.ColumnCount)
                 dataGridHGI7000LC.CurrentCell = dataGridHGI7000LC.Rows[rowCurrent].Cells[colCurrent];
             // The previous scroll offset is reapplied so the view does not jump to the top after
             // each refresh.
-            if (index > 0)
+            if (index > 0 && index < dataGridHGI7000LC.RowCount)
                 dataGridHGI7000LC.FirstDisplayedScrollingRowIndex = index;
         }
 

@@ -547,6 +547,8 @@ namespace editor
 
         private void buttonClonarMedida_Click(object sender, EventArgs e)
         {
+            // Nothing to clone while the LC grid is empty or has no current cell.
+            if (dataGridHGI7000LC.CurrentCell == null) return;
             // The message shows 1-based positions. Cloning grid row 0 reads "medida 1 ... posição
             // 2".
             DialogResult dr = MessageBox.Show("Clonar a medida " + (dataGridHGI7000LC.CurrentCell.RowIndex + 1).ToString() + " colocando-a a posição " + (dataGridHGI7000LC.CurrentCell.RowIndex + 2).ToString() + "?", "Clonar medida?", MessageBoxButtons.YesNo);

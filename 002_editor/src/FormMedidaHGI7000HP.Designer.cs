@@ -382,6 +382,7 @@ namespace editor
             // 
             // comboBoxFreq
             // 
+            this.comboBoxFreq.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxFreq.FormattingEnabled = true;
             this.comboBoxFreq.Items.AddRange(new object[] {
             "60",
