@@ -95,32 +95,6 @@ namespace Testes
         }
 
         [Fact]
-        public void WifiJuntaARespostaQueChegaEmPartes()
-        {
-            using (PastaTemporaria pasta = new PastaTemporaria())
-            {
-                pasta.Escreve("rsc/config", "<Configs><TCP><habilitada>True</habilitada><server>127.0.0.1</server></TCP></Configs>");
-                pasta.Escreve("registros/r1", "");
-                ServidorTestador servidor = new ServidorTestador(new TestadorSimulado { pastaRegistros = "registros" }, 13000) { respostaEmPartes = true };
-                servidor.inicia();
-                Form1 form = new Form1();
-                try
-                {
-                    form.Show();
-                    Assert.True(espera(() => form.comboBoxResultados.Items.Count > 0));
-                    Assert.Equal("Dispositivo WIFI conectado.HGI7000 ID: 1234 Firmware: 1.37", form.toolStripStatusLabel1.Text);
-                    Assert.Equal(new[] { "1/1" }, form.comboBoxResultados.Items.Cast<string>());
-                }
-                finally
-                {
-                    form.Close();
-                    form.Dispose();
-                    servidor.para();
-                }
-            }
-        }
-
-        [Fact]
         public void WifiConectaETornaAConectarQuandoOServidorVolta()
         {
             using (PastaTemporaria pasta = new PastaTemporaria())

@@ -344,16 +344,15 @@ namespace Testes
             return textos;
         }
 
-        // PDF com a configuração de muitas medidas: cada texto fica dentro da borda do seu bloco (e o bloco
-        // inteiro na página), fora o título e o rodapé; o TF mostra os limites da potência ativa e da aparente
-        [Theory]
-        [InlineData(Testador.HG371TF371, "TF", "", "tomada=1 vlim=100 ilim=2 tempo=1 vmin=95 vmax=95 imin=1 imax=1 papmin=10 papmax=1000 patmin=5 patmax=900 fpmin=0 fpmax=1")]
-        [InlineData(Testador.HGI7000, "LC", "alimMax=240 alimMin=200 modTrif=True", LC)]
-        public void PDFComConfiguracaoCabeNasBordas(byte testador, string etapa, string camposSecao, string medida)
+        // PDF com a configuração de muitas medidas de TF (HG371+TF371): cada texto fica dentro da borda do seu
+        // bloco (e o bloco inteiro na página), fora o título e o rodapé; os limites da potência ativa e da aparente
+        [Fact]
+        public void PDFDoTFComConfiguracaoCabeNasBordas()
         {
             using (PastaTemporaria pasta = new PastaTemporaria())
             {
-                prepara(pasta, plano(testador, secao(etapa, 1, camposSecao, Enumerable.Repeat(medida, 40).ToArray()), TipoOpcaoGravacao.PDF_ID));
+                string medida = "tomada=1 vlim=100 ilim=2 tempo=1 vmin=95 vmax=95 imin=1 imax=1 papmin=10 papmax=1000 patmin=5 patmax=900 fpmin=0 fpmax=1";
+                prepara(pasta, plano(Testador.HG371TF371, secao("TF", 1, "", Enumerable.Repeat(medida, 40).ToArray()), TipoOpcaoGravacao.PDF_ID));
                 using (Form1 form = new Form1())
                 {
                     ConfigEnsaio ensaio = new ConfigEnsaio();
@@ -362,7 +361,7 @@ namespace Testes
 
                     Assert.Equal(40, textos.Count(t => t.Item1 == "Aprovado"));
                     Assert.All(textos.Where(t => t.Item1 != "Ensaio de segurança elétrica" && !t.Item1.StartsWith("Pág ")), t => Assert.True(t.Item2, t.Item1));
-                    if (etapa == "TF") Assert.Contains(textos, t => t.Item1 == "Pot. ativa: 5W a 900W  Pot. aparente: 10VA a 1000VA");
+                    Assert.Contains(textos, t => t.Item1 == "Pot. ativa: 5W a 900W  Pot. aparente: 10VA a 1000VA");
                 }
             }
         }

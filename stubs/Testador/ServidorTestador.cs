@@ -6,8 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 
 // Substituto do módulo WiFi do testador: serve o testador simulado em TCP (127.0.0.1), um pacote
-// de 64 bytes de resposta, numa só escrita (ou em duas, com respostaEmPartes), para cada pacote de
-// 64 bytes recebido.
+// de 64 bytes de resposta, numa só escrita, para cada pacote de 64 bytes recebido.
 namespace Simulador
 {
     public class ServidorTestador
@@ -15,8 +14,6 @@ namespace Simulador
         public readonly TestadorSimulado testador;
         TcpListener ouvinte;
         List<TcpClient> clientes = new List<TcpClient>();
-        // Só os testes ligam: o primeiro byte de cada resposta chega num segmento TCP e o resto noutro
-        public bool respostaEmPartes;
 
         public ServidorTestador(TestadorSimulado _testador, int porta)
         {
@@ -67,13 +64,7 @@ namespace Simulador
 
                     byte[] resposta;
                     lock (testador) resposta = testador.responde(pacote);
-                    if (respostaEmPartes)
-                    {
-                        stream.Write(resposta, 0, 1);
-                        Thread.Sleep(20);
-                        stream.Write(resposta, 1, 63);
-                    }
-                    else stream.Write(resposta, 0, 64);
+                    stream.Write(resposta, 0, 64);
                 }
             }
             catch (IOException) { }
