@@ -2020,7 +2020,7 @@ namespace CONTROLADOR
             if (string.IsNullOrEmpty(resultado.id))
                 parcialArquivo = "resultados/parciais/" + resultado.data.ToString("dd-MM-yyyy-HH-mm-ss") + ".parcial";
             else
-                parcialArquivo = "resultados/parciais/" + string.Join("_", resultado.id.Split(Path.GetInvalidFileNameChars())) + ".parcial";
+                parcialArquivo = "resultados/parciais/" + Utils.nomeArquivo(resultado.id) + ".parcial";
             // The file is written first and then reloaded so the extra "outras" element can be
             // appended after the serialized Resultado.
             Utils.WriteToXmlFile<Resultado>(parcialArquivo, resultado, false);

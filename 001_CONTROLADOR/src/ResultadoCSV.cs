@@ -85,7 +85,7 @@ namespace CONTROLADOR
             else
             {
                 if (gravacao.tipoNome) nome += resultado.tipoEquipamento + "_";
-                nome += string.Join("_", resultado.id.Split(Path.GetInvalidFileNameChars()));
+                nome += Utils.nomeArquivo(resultado.id);
                 if (gravacao.dataHoraNome) nome += "_" + resultado.data.ToString("dd-MM-yyyy-HH-mm-ss");
             }
             string nomeArq = nome + extensao;

@@ -178,7 +178,7 @@ namespace CONTROLADOR
             else
             {
                 if (tipoNome) path = path + resultado.tipoEquipamento + "_";
-                path += string.Join("_", resultado.id.Split(Path.GetInvalidFileNameChars()));
+                path += Utils.nomeArquivo(resultado.id);
                 if (dataHoraNome) path = path + "_" + resultado.data.ToString("dd-MM-yyyy-HH-mm-ss");
             }
 

@@ -137,7 +137,7 @@ namespace CONTROLADOR
                 else
                 {
                     if (tipoNome) nomeArquivoTXT += resultado.tipoEquipamento + "_";
-                    nomeArquivoTXT += string.Join("_", resultado.id.Split(Path.GetInvalidFileNameChars()));
+                    nomeArquivoTXT += Utils.nomeArquivo(resultado.id);
                     if (dataHoraNome) nomeArquivoTXT += "_" + resultado.data.ToString("dd-MM-yyyy-HH-mm-ss");
                 }
                 nomeArq = nomeArquivoTXT + ".txt";

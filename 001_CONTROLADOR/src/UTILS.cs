@@ -214,6 +214,15 @@ namespace CONTROLADOR
         }
 
         /// <summary>
+        /// The text with '_' for each character a file name cannot hold, e.g. an id typed as "a/b"
+        /// names the file "a_b".
+        /// </summary>
+        public static string nomeArquivo(string texto)
+        {
+            return string.Join("_", texto.Split(Path.GetInvalidFileNameChars()));
+        }
+
+        /// <summary>
         /// Tests by creating a randomly named file that is deleted on close; any failure, including
         /// a missing directory, gives false.
         /// </summary>
