@@ -186,20 +186,26 @@ namespace Testes
             }
         }
 
+        // Roda o plano apertando STOP uma vez, assim que ele se habilita
+        static string rodaComUmStop(PastaTemporaria pasta, string plano)
+        {
+            bool parou = false;
+            return roda(pasta, plano, null, form =>
+            {
+                if (!parou && form.btnStop.Enabled)
+                {
+                    parou = true;
+                    form.btnStop.PerformClick();
+                }
+            });
+        }
+
         [Fact]
         public void StopInterrompeAMedidaQueSeRefaz()
         {
             using (PastaTemporaria pasta = new PastaTemporaria())
             {
-                bool parou = false;
-                string saida = roda(pasta, plano(Testador.HGI7000, secao("GB", 1, "", GB)), null, form =>
-                {
-                    if (!parou && form.btnStop.Enabled)
-                    {
-                        parou = true;
-                        form.btnStop.PerformClick();
-                    }
-                });
+                string saida = rodaComUmStop(pasta, plano(Testador.HGI7000, secao("GB", 1, "", GB)));
 
                 Assert.Contains("Medida interrompida", saida);
                 Assert.Contains("Resultado final - APROVADO", saida);
@@ -211,15 +217,7 @@ namespace Testes
         {
             using (PastaTemporaria pasta = new PastaTemporaria())
             {
-                bool parou = false;
-                string saida = roda(pasta, plano(Testador.HGI7000, secao("LC", 1, "alimMax=240 alimMin=200 modTrif=False", LC)), null, form =>
-                {
-                    if (!parou && form.btnStop.Enabled)
-                    {
-                        parou = true;
-                        form.btnStop.PerformClick();
-                    }
-                });
+                string saida = rodaComUmStop(pasta, plano(Testador.HGI7000, secao("LC", 1, "alimMax=240 alimMin=200 modTrif=False", LC)));
 
                 Assert.Contains("Medida interrompida", saida);
                 Assert.Contains("ENSAIO CANCELADO", saida);
