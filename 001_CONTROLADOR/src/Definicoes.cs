@@ -37,7 +37,8 @@ namespace CONTROLADOR
         // Acima destes valores a leitura é apresentada como "SUP" (mesmos limites dos relatórios)
         public static class CORRENTE_MAX
         {
-            public const int HP = 65535;
+            public const int HP = Constantes.SUPER;
+
             public const int LC_GERAL = 5000;
             public const int LC_CA = 5000;
             public const int LC_CC = 5000;

@@ -60,8 +60,7 @@ namespace CONTROLADOR
         {
             pai.comunicacao.pacoteEnviar[0] = Definicoes.TESTADOR_MODELOS.LGI2000;
             pai.comunicacao.pacoteEnviar[1] = Definicoes.COMANDOS_SISTEMA.INICIAR_COMUNICACAO;
-            int respostaLGI2000 = pai.comunicacao.solicitaRespostaEquipamento(1);
-            if (respostaLGI2000 != 0)
+            if (pai.comunicacao.solicitaRespostaEquipamento(1) != TipoResposta.SEM_RESPOSTA)
                 return true;
             else
                 return false;
@@ -171,7 +170,7 @@ namespace CONTROLADOR
                 executaEnsaioOrdem(4);
 
                 //reinicializa o de escolha de relé de saída do LGI2000, visto que pode ter usado o GB2000-3P
-                if (ensaio.testador == Definicoes.TESTADOR_MODELOS.LGI2000 || ensaio.testador == 104 || ensaio.testador == 108)
+                if (ensaio.testador == Definicoes.TESTADOR_MODELOS.LGI2000 || ensaio.testador == Testador.HGI7000 || ensaio.testador == Testador.LCT7300)
                 {
                     Thread.Sleep(100);
                     if (!pai.comunicacao.enviaResetReles(ensaio))
@@ -344,8 +343,8 @@ namespace CONTROLADOR
             // reached, because Inicia only asks for orders 1 to 4.
             if (ensaio.ordemHP == ordem)
             {
-                // The stage is repeated from the start while reiniciaMedida is true; the flag is
-                // set elsewhere, since no shown code in this class sets it after Inicia clears it.
+                // The stage is repeated from the start while reiniciaMedida is true; Inicia clears
+                // it and nothing sets it again.
                 do
                 {
                     ExecutaEnsaioHP();
@@ -412,13 +411,13 @@ namespace CONTROLADOR
             int i = 0;
             string s;
             bool medidaRoda = false;
-            ushort auxIrec = 0;
+            ushort etapa = 0;
 
             string rigidezSuportabilidade;
 
-            // Testers 51, 116 and 56 use a different stage name in the report; the same tester set
+            // HG371, HG371+TF371 and HGF148 use a different stage name in the report; the same tester set
             // renames the GB stage.
-            if (ensaio.testador == 51 || ensaio.testador == 116 || ensaio.testador == 56)
+            if (ensaio.testador == Testador.HG371 || ensaio.testador == Testador.HG371TF371 || ensaio.testador == Testador.HGF148)
                 rigidezSuportabilidade = "tensão suportável";
             else
                 rigidezSuportabilidade = "rigidez dielétrica";
@@ -457,7 +456,7 @@ namespace CONTROLADOR
                 if (!String.IsNullOrEmpty(ensaio.configHP.medidas[i].observacao))
                     s = s + " - " + ensaio.configHP.medidas[i].observacao;
                 s += ":";
-                if (ensaio.testador == 104 || ensaio.testador == 112)
+                if (ensaio.testador == Testador.HGI7000 || ensaio.testador == Testador.HP7100)
                 {
                     s = s + Convert.ToString(ensaio.configHP.medidas[i].vI) + "V ";
                     s = s + Convert.ToString(ensaio.configHP.medidas[i].tempoS) + "s / ";
@@ -511,7 +510,7 @@ namespace CONTROLADOR
                 {
                     log.Error("Erro - Foi enviada uma medida HP mas não houve repsosta.");
 
-                    int resEquip = 0;
+                    int resEquip = TipoResposta.SEM_RESPOSTA;
                     // After a failed send, the link is probed up to 4 times, 1 s apart, before the
                     // measurement is treated as lost; if any probe answers, the measurement is
                     // polled as if the send had worked.
@@ -520,13 +519,13 @@ namespace CONTROLADOR
                         pai.comunicacao.pacoteEnviar[0] = ensaio.testador;
                         pai.comunicacao.pacoteEnviar[1] = Definicoes.COMANDOS_SISTEMA.INICIAR_COMUNICACAO;
                         resEquip = pai.comunicacao.solicitaRespostaEquipamento(3);
-                        if (resEquip != 0)
+                        if (resEquip != TipoResposta.SEM_RESPOSTA)
                         {
                             break;
                         }
                         Thread.Sleep(1000);
                     }
-                    if (resEquip == 0)
+                    if (resEquip == TipoResposta.SEM_RESPOSTA)
                     {
                         MessageBox.Show("Houve um problema na comunicação com o equipamento. Código: H01.");
                         log.Error("Erro - Houve um problema na comunicação com o equipamento. Código: H01.");
@@ -569,9 +568,9 @@ namespace CONTROLADOR
                             pai.painelIndicadorHP.atualiza(resultado, i);
                         }
                         Thread.Sleep(400);
-                        // The last argument is passed on to solicitaRespostaHP; auxIrec keeps its
+                        // The last argument is passed on to solicitaRespostaHP; etapa keeps its
                         // value across polls of the same measurement.
-                        estado = pai.comunicacao.solicitaRespostaHP(ensaio, resultado, i, ref auxIrec,20);
+                        estado = pai.comunicacao.solicitaRespostaHP(ensaio, resultado, i, ref etapa,20);
                     }
                     while (estado == Definicoes.RESULTADO_MEDIDA.CONTINUA || estado == Definicoes.RESULTADO_MEDIDA.ATUALIZADA);
                 }
@@ -657,10 +656,9 @@ namespace CONTROLADOR
 
             //caso resultado seja aprovado indica resultado final aprovado de toda a etapa
             resultado.resultadoHP.resultado = true;
-            // The stage passes only if every measurement holds result 0, which is APROVADO.
-            i = 0;
-            for (; i < ensaio.configHP.num_medidas; i++)
-                if (resultado.resultadoHP.medidas[i].resultado != 0)
+            // The stage passes only if every measurement holds APROVADO.
+            for (i = 0; i < ensaio.configHP.num_medidas; i++)
+                if (resultado.resultadoHP.medidas[i].resultado != Definicoes.RESULTADO.APROVADO)
                     resultado.resultadoHP.resultado = false;
 
             return true;
@@ -680,7 +678,7 @@ namespace CONTROLADOR
             string continuidadeAterramento;
 
 
-            if (ensaio.testador == 51 || ensaio.testador == 116 || ensaio.testador == 56)
+            if (ensaio.testador == Testador.HG371 || ensaio.testador == Testador.HG371TF371 || ensaio.testador == Testador.HGF148)
                 continuidadeAterramento = "continuidade de aterramento";
             else
                 continuidadeAterramento = "resistência de aterramento";
@@ -717,7 +715,7 @@ namespace CONTROLADOR
                 if (!String.IsNullOrEmpty(ensaio.configGB.medidas[i].observacao))
                     s = s + " - " + ensaio.configGB.medidas[i].observacao;
                 s += ":";
-                if (ensaio.testador == 104 || ensaio.testador == 103)
+                if (ensaio.testador == Testador.HGI7000 || ensaio.testador == Testador.GBT7200)
                 {
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].i) + "A ";
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].tempo) + "s ";
@@ -725,7 +723,7 @@ namespace CONTROLADOR
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].r_max) + "mR ";
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].freq) + "Hz ";
                 }
-                else if(ensaio.testador == 51 || ensaio.testador == 116 || ensaio.testador == 56)
+                else if(ensaio.testador == Testador.HG371 || ensaio.testador == Testador.HG371TF371 || ensaio.testador == Testador.HGF148)
                 {
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].i) + "A ";
                     s = s + Convert.ToString(ensaio.configGB.medidas[i].tempo) + "s ";
@@ -828,11 +826,11 @@ namespace CONTROLADOR
                         if (pai.medidaRefaz == false)
                         {
                             // Choosing to fail and go on turns the error into a finished
-                            // measurement with r = 65535 and i = 0, which fails the r_max check
+                            // measurement with r = SUPER and i = 0, which fails the r_max check
                             // and prints as "SUP".
                             medidaRoda = false;
                             estado = Definicoes.RESULTADO_MEDIDA.FINALIZADA;
-                            resultado.resultadoGB.medidas[i].r = 65535;
+                            resultado.resultadoGB.medidas[i].r = Constantes.SUPER;
                             resultado.resultadoGB.medidas[i].i = 0;
                             // fonteDesligada prevents a second, generic redo prompt for this same
                             // measurement.
@@ -871,8 +869,8 @@ namespace CONTROLADOR
                         s += "mA ";
                     else
                         s += "A ";
-                    // 65535 is the over-range marker; it prints as "SUP" instead of a number.
-                    if (resultado.resultadoGB.medidas[i].r != 65535)
+                    // SUPER is the over-range marker; it prints as "SUP" instead of a number.
+                    if (resultado.resultadoGB.medidas[i].r != Constantes.SUPER)
                         s += Convert.ToString(resultado.resultadoGB.medidas[i].r);
                     else
                         s += "SUP ";
@@ -909,9 +907,8 @@ namespace CONTROLADOR
 
             //caso resultado seja aprovado indica resultado final aprovado de toda a etapa
             resultado.resultadoGB.resultado = true;
-            i = 0;
-            for (; i < ensaio.configGB.num_medidas; i++)
-                if (resultado.resultadoGB.medidas[i].resultado != 0)
+            for (i = 0; i < ensaio.configGB.num_medidas; i++)
+                if (resultado.resultadoGB.medidas[i].resultado != Definicoes.RESULTADO.APROVADO)
                     resultado.resultadoGB.resultado = false;
 
             return true;
@@ -966,9 +963,9 @@ namespace CONTROLADOR
                         s += " Parte aplicada tipo F para gabinete / ";
                 }
                 s = s + Convert.ToString(ensaio.configIR.medidas[i].tempo) + "s / ";
-                // An r_max above 5000000 means there is no upper limit; the line then shows only
+                // An r_max above IR_RMAX_MAX means there is no upper limit; the line then shows only
                 // the minimum.
-                if (ensaio.configIR.medidas[i].r_max <= 5000000)
+                if (ensaio.configIR.medidas[i].r_max <= Constantes.IR_RMAX_MAX)
                     s = s + "resistência de " + Utils.RIR2string(ensaio.configIR.medidas[i].r_min) + " a " + Utils.RIR2string(ensaio.configIR.medidas[i].r_max);
                 else
                     s = s + "resistência acima de " + Utils.RIR2string(ensaio.configIR.medidas[i].r_min);
@@ -1045,12 +1042,12 @@ namespace CONTROLADOR
                 if (estado == Definicoes.RESULTADO_MEDIDA.FINALIZADA)
                 {
                     //calcula resultado
-                    resultado.resultadoIR.medidas[i].resultado = 0;
+                    resultado.resultadoIR.medidas[i].resultado = Definicoes.RESULTADO.APROVADO;
                     if (resultado.resultadoIR.medidas[i].r < ensaio.configIR.medidas[i].r_min)
                         resultado.resultadoIR.medidas[i].resultado = Definicoes.RESULTADO.REPROVADO_RMIN;
-                    // The upper limit applies only when r_max is at most 5000000, the same rule
+                    // The upper limit applies only when r_max is at most IR_RMAX_MAX, the same rule
                     // used for the header line.
-                    if (ensaio.configIR.medidas[i].r_max <= 5000000)
+                    if (ensaio.configIR.medidas[i].r_max <= Constantes.IR_RMAX_MAX)
                         if (resultado.resultadoIR.medidas[i].r > ensaio.configIR.medidas[i].r_max)
                             resultado.resultadoIR.medidas[i].resultado = Definicoes.RESULTADO.REPROVADO_RMAX;
 
@@ -1111,8 +1108,7 @@ namespace CONTROLADOR
 
             //caso resultado seja aprovado indica resultado final aprovado de toda a etapa
             resultado.resultadoIR.resultado = true;
-            i = 0;
-            for (; i < ensaio.configIR.num_medidas; i++)
+            for (i = 0; i < ensaio.configIR.num_medidas; i++)
                 if (resultado.resultadoIR.medidas[i].resultado != Definicoes.RESULTADO.APROVADO)
                     resultado.resultadoIR.resultado = false;
 
@@ -1158,8 +1154,7 @@ namespace CONTROLADOR
                 textoSaida.BeginInvoke(escreveDelegate, new Object[] { s, Color.Black });
 
                 //verifica se a tensão de alimentação está dentro do intervalo aceitável, caso contrário cancela o ensaio
-                bool leituraFonte = leituraAlimentacaoLCT();
-                if (!leituraFonte)
+                if (!leituraAlimentacaoLCT())
                 {
                     // A bad or cancelled supply reading cancels the whole run, so Inicia skips the
                     // later stages and reports it as cancelled.
@@ -1288,7 +1283,7 @@ namespace CONTROLADOR
                 });
                 resultado.resultadoLC.medidas[i] = new ResultadoMedidaLC();
                 // This extra 500 ms wait before polling applies only to LC measurements.
-                System.Threading.Thread.Sleep(500);
+                Thread.Sleep(500);
                 int estado = Definicoes.RESULTADO_MEDIDA.CONTINUA;
                 if (medidaRoda == false)
                 {
@@ -1456,8 +1451,7 @@ namespace CONTROLADOR
             }
             //caso resultado seja aprovado indica resultado final aprovado de toda a etapa
             resultado.resultadoLC.resultado = true;
-            i = 0;
-            for (; i < ensaio.configLC.num_medidas; i++)
+            for (i = 0; i < ensaio.configLC.num_medidas; i++)
                 if (resultado.resultadoLC.medidas[i].resultado != Definicoes.RESULTADO.APROVADO)
                     resultado.resultadoLC.resultado = false;
 
@@ -1647,9 +1641,9 @@ namespace CONTROLADOR
                 if (ensaio.testador == Definicoes.TESTADOR_MODELOS.LGI2000)
                 {
                     s = s + ensaio.configTF.medidas[i].v_min.ToString() + "V a " + ensaio.configTF.medidas[i].v_max.ToString() + "V / ";
-                    // formaControle 1 means the LGI2000 limits are current limits; any other value
+                    // formaControle CORRENTE means the LGI2000 limits are current limits; any other value
                     // means apparent power limits.
-                    if (ensaio.configTF.formaControle == 1)
+                    if (ensaio.configTF.formaControle == TFFormaControle.CORRENTE)
                         s = s + ensaio.configTF.medidas[i].i_min.ToString() + "A a " + ensaio.configTF.medidas[i].i_max.ToString() + "A / ";
                     else
                         s = s + ensaio.configTF.medidas[i].p_min.ToString() + "VA a " + ensaio.configTF.medidas[i].p_max.ToString() + "VA / ";
@@ -1735,7 +1729,7 @@ namespace CONTROLADOR
                 if (estado == Definicoes.RESULTADO_MEDIDA.FINALIZADA)
                 {
                     //calcula resultado
-                    resultado.resultadoTF.medidas[i].resultado = 0;
+                    resultado.resultadoTF.medidas[i].resultado = Definicoes.RESULTADO.APROVADO;
                     if (resultado.resultadoTF.medidas[i].v > ensaio.configTF.medidas[i].v_max)
                         resultado.resultadoTF.medidas[i].resultado = 1;
                     else if (resultado.resultadoTF.medidas[i].v < ensaio.configTF.medidas[i].v_min)
@@ -1744,12 +1738,11 @@ namespace CONTROLADOR
                     // fails, because the voltage and current checks are separate if chains.
                     if (resultado.testador == Definicoes.TESTADOR_MODELOS.LGI2000)
                     {
-                        if (ensaio.configTF.formaControle == 0)
+                        if (ensaio.configTF.formaControle == TFFormaControle.POTENCIA)
                         {
-                            // With formaControle 0, i_p is converted in place to VA as i_p × v /
-                            // 1000. For example, 500 × 220 / 1000 = 110 VA, which suggests i_p
-                            // arrives in mA. A later redo gets new data, so the conversion is not
-                            // applied twice.
+                            // With formaControle POTENCIA, i_p is converted in place to VA as i_p × v /
+                            // 1000. For example, 500 × 220 / 1000 = 110 VA. A later redo gets new
+                            // data, so the conversion is not applied twice.
                             resultado.resultadoTF.medidas[i].i_p = resultado.resultadoTF.medidas[i].i_p * resultado.resultadoTF.medidas[i].v / 1000;
                             if (resultado.resultadoTF.medidas[i].i_p > ensaio.configTF.medidas[i].p_max)
                                 resultado.resultadoTF.medidas[i].resultado = 5;
@@ -1791,7 +1784,7 @@ namespace CONTROLADOR
                     s = s + resultado.resultadoTF.medidas[i].v.ToString("F1") + "V ";
                     if (resultado.testador == Definicoes.TESTADOR_MODELOS.LGI2000)
                     {
-                        if (ensaio.configTF.formaControle == 0)
+                        if (ensaio.configTF.formaControle == TFFormaControle.POTENCIA)
                             s = s + resultado.resultadoTF.medidas[i].i_p.ToString("F0") + "VA ";
                         else
                             s = s + resultado.resultadoTF.medidas[i].i_p.ToString("F3") + "A ";
@@ -1854,8 +1847,7 @@ namespace CONTROLADOR
 
             //caso resultado seja aprovado indica resultado final aprovado de toda a etapa
             resultado.resultadoTF.resultado = true;
-            i = 0;
-            for (; i < ensaio.configTF.num_medidas; i++)
+            for (i = 0; i < ensaio.configTF.num_medidas; i++)
                 if (resultado.resultadoTF.medidas[i].resultado != Definicoes.RESULTADO.APROVADO)
                     resultado.resultadoTF.resultado = false;
 
@@ -1979,25 +1971,26 @@ namespace CONTROLADOR
         public void streamDebugUSB()
         {
             EscreveDelegate escreveDelegate = new EscreveDelegate(escreve);
-            ushort envMilhar = 0;
-            ushort recCentena = 0;
-            ushort recMilhar = 0;
-            ushort envUnidade = 0;
-            ushort envDezena = 0;
+            ushort recebido0 = 0;
+            ushort recebido1 = 0;
+            ushort recebido2 = 0;
+            ushort dezenaEnviada = 0;
+            ushort unidadeEnviada = 0;
             while (!pai.cancelaEnsaio)
             {
                 string s;
                 // Sends the pairs 0–99 as two digits with a 300 ms gap, until cancelled.
                 for (int i = 0; i < 100; i++)
                 {
-                    envUnidade = (ushort)(i / 10);
-                    envDezena = (ushort)(i % 10);
-                    s = "Enviado: " + envUnidade.ToString() + envDezena.ToString();
-                    pai.comunicacao.pacoteDebug(envUnidade, envDezena, ref envMilhar, ref recCentena, ref recMilhar);
+                    dezenaEnviada = (ushort)(i / 10);
+                    unidadeEnviada = (ushort)(i % 10);
+                    s = "Enviado: " + dezenaEnviada.ToString() + unidadeEnviada.ToString();
+                    pai.comunicacao.pacoteDebug(dezenaEnviada, unidadeEnviada, ref recebido0, ref recebido1, ref recebido2);
                     textoSaida.BeginInvoke(escreveDelegate, new Object[] { s, Color.Black });
-                    s = "Recebido: " + recCentena.ToString() + recMilhar.ToString();
+                    s = "Recebido: " + recebido1.ToString() + recebido2.ToString();
                     textoSaida.BeginInvoke(escreveDelegate, new Object[] { s, Color.Black });
-                    System.Threading.Thread.Sleep(300);
+                    Thread.Sleep(300);
+
                     if (pai.cancelaEnsaio == true)
                     {
                         break;
