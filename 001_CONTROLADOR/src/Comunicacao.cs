@@ -227,7 +227,6 @@ namespace CONTROLADOR
                         usb.reconectar();                       
 
                         if(tentativa == 1)
-                    
                             Thread.Sleep(500);
                         else
                             Thread.Sleep(5000);
@@ -258,10 +257,6 @@ namespace CONTROLADOR
             if (usb.statusTransmissao == USB.USBLib.StatusTransmissao.DISPOSITIVO_DESCONECTADO_ESCRITA)
                 log.Error("Erro no envio de pacote USB: Dispositivo desconectado");
              
-            if (usb.statusTransmissao == USB.USBLib.StatusTransmissao.PACOTE_ENVIADO)
-            {
-            }
-            
             if (usb.statusTransmissao == USB.USBLib.StatusTransmissao.PACOTE_ENVIADO)
             {
                 while (usb.statusPacoteLeitura == USB.USBLib.StatusPacoteLeitura.AGUARDANDO)
@@ -309,9 +304,9 @@ namespace CONTROLADOR
             pacoteEnviar[0] = ensaio.testador;
             pacoteEnviar[1] = 0x68;
 
-            // 0x68 and 0x70 use the full layout with ramp voltages and times. The other branch
+            // HGI7000 and HP7100 use the full layout with ramp voltages and times. The other branch
             // leaves bytes 2-3 and 10-13 with whatever the previous packet left in them.
-            if (ensaio.testador == 0x68 || ensaio.testador == 0x70)
+            if (ensaio.testador == Testador.HGI7000 || ensaio.testador == Testador.HP7100)
             {
                 pacoteEnviar[2] = (byte)(ensaio.configHP.medidas[index].v & 0xFF);
                 pacoteEnviar[3] = (byte)(ensaio.configHP.medidas[index].v >> 8);
@@ -363,7 +358,7 @@ namespace CONTROLADOR
                 pacoteEnviar[18] = (byte)(ensaio.configHP.medidas[index].freq);
             }
             
-            return (solicitaRespostaEquipamento(ensaio.testador, 3) != 0);           
+            return (solicitaRespostaEquipamento(ensaio.testador, 3) != TipoResposta.SEM_RESPOSTA);           
         }
 
         public bool enviaMedidaIR(ConfigEnsaio ensaio, int index)
@@ -384,9 +379,9 @@ namespace CONTROLADOR
             pacoteEnviar[10] = (byte)((ensaio.configIR.medidas[index].r_min & 0xFF0000) >> 16);
             pacoteEnviar[11] = (byte)(ensaio.configIR.medidas[index].r_min >> 24);
 
-            // Models 0x69 and 0x36 take a type byte at offset 12; the others take a 16-bit voltage
+            // LGI2000 and LGI3000 take a type byte at offset 12; the others take a 16-bit voltage
             // and optional scanner bytes.
-            if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+            if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
             {                
                 pacoteEnviar[12] = (byte)(ensaio.configIR.medidas[index].tipo);
             }
@@ -399,7 +394,7 @@ namespace CONTROLADOR
                     Array.Copy(ensaio.configIR.medidas[index].scanner, 0, pacoteEnviar, 14, 8);
             }
 
-            return (solicitaRespostaEquipamento(ensaio.testador, 3) != 0);
+            return (solicitaRespostaEquipamento(ensaio.testador, 3) != TipoResposta.SEM_RESPOSTA);
         } 
         
         public bool enviaMedidaGB(ConfigEnsaio ensaio, int index)
@@ -407,7 +402,7 @@ namespace CONTROLADOR
             pacoteEnviar[0] = ensaio.testador;
             pacoteEnviar[1] = 0x67;
 
-            if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+            if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
             {                
                 pacoteEnviar[2] = (byte)(ensaio.configGB.medidas[index].tempo & 0xFF);
             }
@@ -415,9 +410,9 @@ namespace CONTROLADOR
             {
                 // The current is sent in tenths, for example 25.3 becomes 253, matching the
                 // division by 10 in solicitaRespostaGB.
-                Int32 imax = (Int32)(ensaio.configGB.medidas[index].i * 10);
-                pacoteEnviar[2] = (byte)(imax & 0xFF);
-                pacoteEnviar[3] = (byte)(imax >> 8);
+                Int32 corrente = (Int32)(ensaio.configGB.medidas[index].i * 10);
+                pacoteEnviar[2] = (byte)(corrente & 0xFF);
+                pacoteEnviar[3] = (byte)(corrente >> 8);
 
                 pacoteEnviar[4] = (byte)(ensaio.configGB.medidas[index].tempo);
                 pacoteEnviar[5] = (byte)(ensaio.configGB.medidas[index].freq);
@@ -426,7 +421,7 @@ namespace CONTROLADOR
                     Array.Copy(ensaio.configGB.medidas[index].scanner, 0, pacoteEnviar, 6, 8);
             }
 
-            return (solicitaRespostaEquipamento(ensaio.testador, 3) != 0);
+            return (solicitaRespostaEquipamento(ensaio.testador, 3) != TipoResposta.SEM_RESPOSTA);
         }
 
         public bool enviaMedidaLC(ConfigEnsaio ensaio, int medidaIndex)
@@ -434,7 +429,7 @@ namespace CONTROLADOR
             pacoteEnviar[0] = ensaio.testador;
             pacoteEnviar[1] = 0x6C;
 
-            if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+            if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
             {
                 pacoteEnviar[2] = Convert.ToByte(ensaio.configLC.medidas[medidaIndex].metodo);
                 pacoteEnviar[3] = Convert.ToByte(ensaio.configLC.medidas[medidaIndex].local);
@@ -466,7 +461,7 @@ namespace CONTROLADOR
                     Array.Copy(ensaio.configLC.medidas[medidaIndex].scanner, 0, pacoteEnviar, 20, 8);
             }   
 
-            return (solicitaRespostaEquipamento(ensaio.testador, 3) != 0);
+            return (solicitaRespostaEquipamento(ensaio.testador, 3) != TipoResposta.SEM_RESPOSTA);
         }
 
         public bool enviaMedidaLCVAlim(ConfigEnsaio ensaio)
@@ -479,7 +474,7 @@ namespace CONTROLADOR
             pacoteEnviar[4] = (byte)(ensaio.configLC.valimMax & 0xFF);
             pacoteEnviar[5] = (byte)(ensaio.configLC.valimMax >> 8);
 
-            return (solicitaRespostaEquipamento(ensaio.testador, 3) != 0);
+            return (solicitaRespostaEquipamento(ensaio.testador, 3) != TipoResposta.SEM_RESPOSTA);
         }
 
         public bool enviaMedidaTF(ConfigEnsaio ensaio, int medidaIndex)
@@ -487,7 +482,7 @@ namespace CONTROLADOR
             pacoteEnviar[0] = ensaio.testador;
             pacoteEnviar[1] = 0x74;
 
-            if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+            if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
             {
                 pacoteEnviar[2] = (byte)(ensaio.configTF.medidas[medidaIndex].tempo & 0xFF);
                 pacoteEnviar[3] = (byte)(ensaio.configTF.medidas[medidaIndex].tempo >> 8);
@@ -495,9 +490,9 @@ namespace CONTROLADOR
                 pacoteEnviar[4] = (byte)(ensaio.configTF.medidas[medidaIndex].limite_v & 0xFF);
                 pacoteEnviar[5] = (byte)(ensaio.configTF.medidas[medidaIndex].limite_v >> 8);
 
-                // The limit is written only when formaControle is 1. Otherwise bytes 6-7 keep
+                // The limit is written only when formaControle is CORRENTE. Otherwise bytes 6-7 keep
                 // values from an earlier packet.
-                if (ensaio.configTF.formaControle == 1)
+                if (ensaio.configTF.formaControle == TFFormaControle.CORRENTE)
                 {
                     ushort ilimite = (ushort)(ensaio.configTF.medidas[medidaIndex].limite_pi * 1000);
                     pacoteEnviar[6] = (byte)(ilimite & 0xFF);
@@ -524,7 +519,7 @@ namespace CONTROLADOR
             }
 
             // This command allows 10 attempts, unlike the 3 used by the other setting commands.
-            return (solicitaRespostaEquipamento(ensaio.testador, 10) != 0);
+            return (solicitaRespostaEquipamento(ensaio.testador, 10) != TipoResposta.SEM_RESPOSTA);
         }
 
         /// <summary>
@@ -545,7 +540,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 7)
+                if (retorno == TipoResposta.RELES_RESET)
                     return true;
                 else
                 {
@@ -563,7 +558,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 7)
+                if (retorno == TipoResposta.RELES_RESET)
                     return true;
                 else
                 {
@@ -590,7 +585,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 12)
+                if (retorno == TipoResposta.SCANNER_RESET)
                     return true;
                 else
                 {
@@ -608,7 +603,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 12)
+                if (retorno == TipoResposta.SCANNER_RESET)
                     return true;
                 else
                 {
@@ -638,7 +633,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 8)
+                if (retorno == TipoResposta.INTERROMPEU_MEDIDA)
                     return true;
                 else
                 {
@@ -656,7 +651,7 @@ namespace CONTROLADOR
             {
                 retorno = solicitaRespostaEquipamento(3);
 
-                if (retorno == 8)
+                if (retorno == TipoResposta.INTERROMPEU_MEDIDA)
                     return true;
                 else
                 {
@@ -675,16 +670,16 @@ namespace CONTROLADOR
             // reply from another model counts as 0.
             int retorno = solicitaRespostaEquipamento(maxTentativas);
 
-            if (retorno != 0)
+            if (retorno != TipoResposta.SEM_RESPOSTA)
             {
                 if(pacoteRecebido[0] ==  testador)
                     return retorno;
                 else
-                    return 0;
+                    return TipoResposta.SEM_RESPOSTA;
             }
             else
             {
-                return 0;
+                return TipoResposta.SEM_RESPOSTA;
             }
         }
 
@@ -695,41 +690,41 @@ namespace CONTROLADOR
                 // Byte 1 of the reply is compared as a character; any unlisted letter, or a failed
                 // send, yields 0, which callers treat as failure.
                 if (pacoteRecebido[1] == 'a')
-                    return 1;
+                    return TipoResposta.ACK;
                 else if (pacoteRecebido[1] == 'r')
-                    return 5;
+                    return TipoResposta.RESULTADO_MEDIDA;
                 else if (pacoteRecebido[1] == 'm')
-                    return 6;
+                    return TipoResposta.LEITURAS;
                 else if (pacoteRecebido[1] == 'e')
                 {
                     // An error reply carries its code in byte 2; it is kept in codErroRecebido
                     // until the next error reply overwrites it.
                     codErroRecebido = pacoteRecebido[2];
-                    return 2;
+                    return TipoResposta.ERRO;
                 }                
                 else if (pacoteRecebido[1] == 'p')
-                    return 3;                
+                    return TipoResposta.RESULTADO_EEPROM;                
                 else if (pacoteRecebido[1] == 'j')                
-                    return 4;
+                    return TipoResposta.QUANT_RESULTADO_EEPROM;
 
                 else if (pacoteRecebido[1] == 'k')
-                    return 7;
+                    return TipoResposta.RELES_RESET;
                 else if (pacoteRecebido[1] == 'w')
-                    return 12;
+                    return TipoResposta.SCANNER_RESET;
 
                 else if (pacoteRecebido[1] == 'i')
-                    return 8;
+                    return TipoResposta.INTERROMPEU_MEDIDA;
 
                 else if (pacoteRecebido[1] == 'v')
-                    return 9;
+                    return TipoResposta.VERSAO_NUM_SERIE;
 
                 else if (pacoteRecebido[1] == 's')
-                    return 11;
+                    return TipoResposta.RESULTADO_A_ENVIAR;
                 else
-                    return 0;    
+                    return TipoResposta.SEM_RESPOSTA;    
             }            
             else
-                return 0;
+                return TipoResposta.SEM_RESPOSTA;
         }
 
         public int solicitaRespostaHP(ConfigEnsaio ensaio, Resultado resultado, int resultadoIndex, ref ushort etapa, int maxTentativas)
@@ -739,13 +734,13 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
 
-            if (retorno== 5 || retorno==6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
-                ushort iTmp = (ushort)pacoteRecebido[2];
-                iTmp += (ushort)(pacoteRecebido[3] << 8);
-                resultado.resultadoHP.medidas[resultadoIndex].v = iTmp;
+                ushort vMedido = pacoteRecebido[2];
+                vMedido += (ushort)(pacoteRecebido[3] << 8);
+                resultado.resultadoHP.medidas[resultadoIndex].v = vMedido;
 
-                ushort iMedido = (ushort)pacoteRecebido[4];
+                ushort iMedido = pacoteRecebido[4];
                 iMedido += (ushort)(pacoteRecebido[5] << 8);
                 etapa = pacoteRecebido[6];
 
@@ -765,11 +760,11 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
 
-            if (retorno == 5 || retorno == 6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
-                if (ensaio.testador != 0x69 && ensaio.testador != 0x36)
+                if (ensaio.testador != Testador.LGI2000 && ensaio.testador != Testador.LGI3000)
                 {
-                    // Models 0x69 and 0x36 send no voltage, so their v field is left unchanged.
+                    // LGI2000 and LGI3000 send no voltage, so their v field is left unchanged.
                     resultado.resultadoIR.medidas[resultadoIndex].v = pacoteRecebido[2];
                     resultado.resultadoIR.medidas[resultadoIndex].v += (pacoteRecebido[3] << 8);
                 }
@@ -792,7 +787,7 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
 
-            if (retorno == 5 || retorno == 6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
                 resultado.resultadoGB.medidas[resultadoIndex].i = pacoteRecebido[2];
                 resultado.resultadoGB.medidas[resultadoIndex].i += (ushort)(pacoteRecebido[3] << 8);
@@ -802,7 +797,7 @@ namespace CONTROLADOR
             }
 
             // Only a reading just received is scaled, so a failed poll leaves the stored value as it is.
-            if (ensaio.testador != 0x69 && ensaio.testador != 0x36 && (retorno == 5 || retorno == 6))
+            if (ensaio.testador != Testador.LGI2000 && ensaio.testador != Testador.LGI3000 && (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS))
                 resultado.resultadoGB.medidas[resultadoIndex].i = resultado.resultadoGB.medidas[resultadoIndex].i / 10;
 
             return retorno;
@@ -815,9 +810,9 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
 
-            if (retorno == 5 || retorno == 6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
-                if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+                if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
                 {
                     resultado.resultadoLC.medidas[resultadoIndex].ifuga = pacoteRecebido[2];
                     resultado.resultadoLC.medidas[resultadoIndex].ifuga += (ushort)(pacoteRecebido[3] << 8);
@@ -842,7 +837,7 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
             
-            if (retorno == 5 || retorno == 6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
                 resultado.resultadoLC.vAlim = pacoteRecebido[2];
                 resultado.resultadoLC.vAlim += (ushort)(pacoteRecebido[3] << 8);
@@ -864,35 +859,35 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(maxTentativas);
             
-            if (retorno == 5 || retorno == 6)
+            if (retorno == TipoResposta.RESULTADO_MEDIDA || retorno == TipoResposta.LEITURAS)
             {
-                ushort temp, vmedido, imedido;
+                ushort vmedido, imedido;
                   
-                if (ensaio.testador == 0x69 || ensaio.testador == 0x36)
+                if (ensaio.testador == Testador.LGI2000 || ensaio.testador == Testador.LGI3000)
                 {
-                    temp = pacoteRecebido[2];
+                    vmedido = pacoteRecebido[2];
                     // Only the low nibble of byte 3 belongs to the voltage (12 bits in total),
                     // because its high nibble carries power-factor bits.
-                    temp += (ushort)((pacoteRecebido[3] & 0x0F) << 8);
-                    resultado.resultadoTF.medidas[resultadoIndex].v = temp;
+                    vmedido += (ushort)((pacoteRecebido[3] & 0x0F) << 8);
+                    resultado.resultadoTF.medidas[resultadoIndex].v = vmedido;
 
                     imedido = pacoteRecebido[4];
                     imedido += (ushort)(pacoteRecebido[5] << 8);
 
-                    // When formaControle is 1 the value is scaled by 1/1000, the same factor
+                    // When formaControle is CORRENTE the value is scaled by 1/1000, the same factor
                     // enviaMedidaTF uses when it sends limite_pi in that mode.
-                    if (ensaio.configTF.formaControle == 1)
+                    if (ensaio.configTF.formaControle == TFFormaControle.CORRENTE)
                         resultado.resultadoTF.medidas[resultadoIndex].i_p = (double)imedido / 1000;
                     else
                         resultado.resultadoTF.medidas[resultadoIndex].i_p = imedido;
                 }
                 else
                 {
-                    temp = pacoteRecebido[2];
-                    temp += (ushort)((pacoteRecebido[3] & 0x0F) << 8);
+                    vmedido = pacoteRecebido[2];
+                    vmedido += (ushort)((pacoteRecebido[3] & 0x0F) << 8);
                     // On this branch the voltage arrives in tenths and the current in thousandths;
                     // for example, a raw 2301 gives 230.1.
-                    resultado.resultadoTF.medidas[resultadoIndex].v = (double)temp / 10;
+                    resultado.resultadoTF.medidas[resultadoIndex].v = (double)vmedido / 10;
 
                     imedido = pacoteRecebido[4];
                     imedido += (ushort)(pacoteRecebido[5] << 8);
@@ -929,13 +924,13 @@ namespace CONTROLADOR
             pacoteEnviar[4] = (byte)parte;
             int retorno = solicitaRespostaEquipamento(3);
 
-            if (retorno == 3)
+            if (retorno == TipoResposta.RESULTADO_EEPROM)
             {
-                // Model 0x69 with firmware 3 or lower returns 60 data bytes starting at offset 4;
+                // The LGI2000 with firmware 3 or lower returns 60 data bytes starting at offset 4;
                 // all others return 59 bytes starting at offset 5. The part index sets the
                 // destination, for example part 2 goes to 120 or 118, so bufferResultado must hold
                 // (parte+1) times that chunk size.
-                if (form1.testadorModelo == 0x69 && form1.testadorFirmware <= 3)
+                if (form1.testadorModelo == Testador.LGI2000 && form1.testadorFirmware <= 3)
                     Array.Copy(pacoteRecebido, 4, bufferResultado, parte * 60, 60);
                 else
                     Array.Copy(pacoteRecebido, 5, bufferResultado, parte * 59, 59);
@@ -951,7 +946,7 @@ namespace CONTROLADOR
 
             int retorno = solicitaRespostaEquipamento(3);
             
-            if (retorno == 4)
+            if (retorno == TipoResposta.QUANT_RESULTADO_EEPROM)
             {
                 // The stored-result count is a 16-bit little-endian value; if the reply is not
                 // code 4, quant stays unchanged.
@@ -966,9 +961,7 @@ namespace CONTROLADOR
             pacoteEnviar[0] = form1.testadorModelo;
             pacoteEnviar[1] = 0x6f;
 
-            int retorno = solicitaRespostaEquipamento(3);
-
-            return retorno;
+            return solicitaRespostaEquipamento(3);
         }
 
         public int solicitaResultadoAEnviar()
@@ -976,22 +969,20 @@ namespace CONTROLADOR
             pacoteEnviar[0] = form1.testadorModelo;
             pacoteEnviar[1] = 0x73;
 
-            int retorno = solicitaRespostaEquipamento(3);
-
-            return retorno;
+            return solicitaRespostaEquipamento(3);
         }
 
         public int solicitaVersaoNumSerie(ref byte modelo, ref int versao, ref int numSerie)
         {
-            pacoteEnviar[0] = 0x71;
+            pacoteEnviar[0] = Testador.QUALQUER;
             pacoteEnviar[1] = 0x76;
 
             int retorno = solicitaRespostaEquipamento(3);
 
-            if (retorno == 9)
+            if (retorno == TipoResposta.VERSAO_NUM_SERIE)
             {
                 // The model is taken from byte 0 of the reply, because this request is sent with
-                // the fixed byte 0x71 instead of a known tester code.
+                // the fixed byte Testador.QUALQUER instead of a known tester code.
                 modelo = pacoteRecebido[0];
                 // The firmware version arrives as three ASCII digits; for example, '1','3','7'
                 // gives 137, which is shown as 1.37 and passes the "> 136" checks that append
@@ -1023,7 +1014,7 @@ namespace CONTROLADOR
         /// </summary>
         public string pacoteEnviar2str()
         {
-            string str = System.Text.Encoding.Default.GetString(pacoteEnviar) + " -- ";
+            string str = Encoding.Default.GetString(pacoteEnviar) + " -- ";
 
 
             for (int i = 0; i < 20; i++)
@@ -1036,7 +1027,7 @@ namespace CONTROLADOR
 
         public string pacoteRecebido2str()
         {
-            string str = System.Text.Encoding.Default.GetString(pacoteRecebido) + " -- ";
+            string str = Encoding.Default.GetString(pacoteRecebido) + " -- ";
 
             for (int i = 0; i < 10; i++)
             {

@@ -19,12 +19,13 @@ namespace CONTROLADOR
 
         /// <summary>
         /// Picks a unit by size, e.g. 2500000 -&gt; "2.5GR", 1500 -&gt; "1.5MR", 250 -&gt; "250kR";
-        /// above 5000000 gives "SUP" and below 100 gives "INF". Decimal separator follows the
+        /// above IR_RMAX_MAX (5000000) gives "SUP" and below 100 gives "INF". Decimal separator follows the
         /// current culture.
         /// </summary>
         public static string RIR2string(uint r)
         {
-            if (r > 5000000)
+            if (r > Constantes.IR_RMAX_MAX)
+
             {
                 return "SUP";
             }
