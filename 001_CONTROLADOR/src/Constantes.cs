@@ -1,6 +1,6 @@
 namespace CONTROLADOR
 {
-    // Armazena informaes para avaliao do resultado do ensaio
+    // Armazena informações para avaliação do resultado do ensaio
     public static class Constantes
     {
         /// <summary>

@@ -1,6 +1,6 @@
 namespace CONTROLADOR
 {
-    // Valores possveis para Resultado.resultadoIR.tipo
+    // Valores possíveis para ConfigMedidaIR.tipo
     internal static class IRTipo
     {
         /// <summary>

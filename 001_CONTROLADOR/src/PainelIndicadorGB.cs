@@ -31,7 +31,7 @@ namespace CONTROLADOR {
         public void iniciaMedida() {
             labelStatus.BeginInvoke(
                 new MethodInvoker(() => {
-                    labelStatus.BackColor = System.Drawing.Color.Blue;
+                    labelStatus.BackColor = Color.Blue;
                 }
                 )
             );
@@ -90,10 +90,10 @@ namespace CONTROLADOR {
         /// on the final reading.
         /// </summary>
         public void finalizaMedida(Resultado resultado, int indexMedida) {
-            if (resultado.resultadoGB.medidas[indexMedida].resultado == 0) {
+            if (resultado.resultadoGB.medidas[indexMedida].resultado == Definicoes.RESULTADO.APROVADO) {
                 labelStatus.BeginInvoke(
                     new MethodInvoker(() => {
-                        labelStatus.BackColor = System.Drawing.Color.Green;
+                        labelStatus.BackColor = Color.Green;
                     }
                     )
                 );
@@ -107,7 +107,7 @@ namespace CONTROLADOR {
             else {
                 labelStatus.BeginInvoke(
                     new MethodInvoker(() => {
-                        labelStatus.BackColor = System.Drawing.Color.Red;
+                        labelStatus.BackColor = Color.Red;
                     }
                     )
                 );
@@ -153,7 +153,7 @@ namespace CONTROLADOR {
         public void zera() {
             labelStatus.BeginInvoke(
                 new MethodInvoker(() => {
-                    labelStatus.BackColor = System.Drawing.Color.LightGray;
+                    labelStatus.BackColor = Color.LightGray;
                 }
                 )
             );

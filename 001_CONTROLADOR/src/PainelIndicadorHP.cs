@@ -98,9 +98,9 @@ namespace CONTROLADOR {
             );
         }
 
-        // Como no GB: qualquer código diferente de 0 é REPROVADO.
+        // Como no GB: qualquer código diferente de APROVADO é REPROVADO.
         public static void resultado(Label status, int resultado) {
-            if (resultado == 0)
+            if (resultado == Definicoes.RESULTADO.APROVADO)
                 estado(status, Color.Green, "APROVADO");
             else
                 estado(status, Color.Red, "REPROVADO");

@@ -41,7 +41,7 @@ namespace CONTROLADOR
 
         public int posMemoria;
 
-        // Dados ordemenum_medidas
+        // Dados ordem e num_medidas
         public int ordemHP;
         public int ordemGB;
         public int ordemLC;
@@ -57,7 +57,7 @@ namespace CONTROLADOR
 
         public bool resultadoFinal;
 
-        // uado no ensaio feito com o controlador em novembro de 2013
+        // usado no ensaio feito com o controlador em novembro de 2013
         const int LGI2000_EEPROM_LC_MEDIDAS_POR_ENSAIO = 5;
         const int LGI2000_EEPROM_GB_MEDIDAS_POR_ENSAIO = 5;
         const int LGI2000_EEPROM_IR_MEDIDAS_POR_ENSAIO = 5;
@@ -76,7 +76,7 @@ namespace CONTROLADOR
         const int HGI7000_EEPROM_LC_MEDIDAS_POR_ENSAIO = 50;
         const int HGI7000_EEPROM_IR_MEDIDAS_POR_ENSAIO = 10;
 
-        // Construtor chamado apric829s ensaio terminar (resultado refere-se ao ensaio recm-terminado)
+        // Construtor chamado após ensaio terminar (resultado refere-se ao ensaio recém-terminado)
         public Resultado()
         {
         }
@@ -90,15 +90,13 @@ namespace CONTROLADOR
 
             temperaturaPreenchido = _form1.temperaturaPreenchida;
             umidadePreenchido = _form1.umidadePreenchida;
-            // The first assignment is replaced at once by the current local time, which becomes
-            // the start time of the test.
-            this.data = new System.DateTime();
-            this.data = System.Convert.ToDateTime(DateTime.Now);
+            // The current local time becomes the start time of the test.
+            this.data = DateTime.Now;
 
-            // Na EEPROM da placa de testador so tem o nmero de srie do
-            // testador. Nos dados de teste que so armazenados em 
-            // memria de PC tem mais coisas, que tal ento armazenar
-            // estas infos em memria de PC ??
+            // Na EEPROM da placa de testador só tem o número de série do
+            // testador. Nos dados de teste que são armazenados em 
+            // memória de PC tem mais coisas, que tal então armazenar
+            // estas infos em memória de PC ??
             dadosTestador = _form1.config.dadosTestador;
             dadosCliente = _form1.config.dadosCliente;
             dadosEmpresa = _form1.config.dadosEmpresa;
@@ -138,7 +136,7 @@ namespace CONTROLADOR
         }
 
         // Construtor a partir de dados de EEPROM, chamado quando
-        // ensaio est completo na EEPROM
+        // ensaio está completo na EEPROM
         public Resultado(Form1 _form1, byte[] buffer)
         {
             // Builds a result from one record read out of the tester memory. The buffer must
@@ -151,7 +149,7 @@ namespace CONTROLADOR
             dadosDigitados = new DadosDigitados();
             dadosDigitadosFinal = new DadosDigitadosFinal();
 
-            // No CONTROLADOR no existe descrio do testador na EEPROM, tambm
+            // No CONTROLADOR não existe descrição do testador na EEPROM, também
 
             if (!dadosTestador.mostrarRelatorio)
             {
@@ -163,12 +161,12 @@ namespace CONTROLADOR
                 dadosTestador.mostrarRelatorio = true;
             }
 
-            // Model code 105 and the fallback branch share the LGI layout, and 51, 116 and 56
-            // share the HG371 layout. Any other code is decoded as HGI7000, so a new model must be
-            // added here before it is used.
-            if (_form1.testadorModelo == 105)
+            // The LGI2000 uses the LGI layout, and HG371, HG371+TF371 and HGF148 share the HG371
+            // layout. Any other code is decoded as HGI7000, so a new model must be added here
+            // before it is used.
+            if (_form1.testadorModelo == Testador.LGI2000)
                 resultadoEEPROMExtraiLGI2000LGI3000(_form1, buffer);
-            else if ((_form1.testadorModelo == 51) || (_form1.testadorModelo == 116) || (_form1.testadorModelo == 56))
+            else if ((_form1.testadorModelo == Testador.HG371) || (_form1.testadorModelo == Testador.HG371TF371) || (_form1.testadorModelo == Testador.HGF148))
                 resultadoEEPROMExtraiHG371(_form1, buffer);
 
             else
@@ -189,7 +187,7 @@ namespace CONTROLADOR
 
             x = 0;
 
-            posMemoria = buffer[x++];                // Posio do ensaio na EEPROM
+            posMemoria = buffer[x++];                // Posição do ensaio na EEPROM
 
             // Each count byte sizes its result, and only that many slots are filled, while the
             // loops below always consume the fixed number of slots stored for the model.
@@ -223,20 +221,20 @@ namespace CONTROLADOR
             data = new DateTime(n, i, j, k, m, s);
 
             int qtde;
-            // The id is 8 bytes on model 105 and 9 on the other LGI model, so the layout after it
+            // The id is 8 bytes on the LGI2000 and 9 on the other LGI model, so the layout after it
             // shifts by one byte.
-            if (_form1.testadorModelo == 105) qtde = 8;
+            if (_form1.testadorModelo == Testador.LGI2000) qtde = 8;
             else qtde = 9;
 
             cc = new char[qtde];
             // Each byte becomes one char, so the id and reference keep any trailing padding bytes
             // as they are.
-            Array.Copy(buffer, x, cc, 0, qtde); // assume que data, hora e id esto na ordem 
+            Array.Copy(buffer, x, cc, 0, qtde); // assume que data, hora e id estão na ordem 
             id = new string(cc);
             x += qtde;
 
             cc = new char[10];
-            Array.Copy(buffer, x, cc, 0, 10); // assume que data, hora e id esto na ordem 
+            Array.Copy(buffer, x, cc, 0, 10); // assume que data, hora e id estão na ordem 
             referencia = new string(cc);
             x += 10;
 
@@ -245,7 +243,7 @@ namespace CONTROLADOR
 
             // Ensaio completo na EEPROM
             int LC = 0, GB = 0, IR = 0, TF = 0;
-            if (_form1.testadorModelo == 105)
+            if (_form1.testadorModelo == Testador.LGI2000)
             {
                 LC = LGI2000_EEPROM_LC_MEDIDAS_POR_ENSAIO;
                 GB = LGI2000_EEPROM_GB_MEDIDAS_POR_ENSAIO;
@@ -265,12 +263,12 @@ namespace CONTROLADOR
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoLC.quantMedidas)) resultadoLC.medidas[i].ifuga = j;
+                if (i < resultadoLC.quantMedidas) resultadoLC.medidas[i].ifuga = j;
             }
             for (i = 0; i < LC; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoLC.quantMedidas)) resultadoLC.medidas[i].resultado = j;
+                if (i < resultadoLC.quantMedidas) resultadoLC.medidas[i].resultado = j;
             }
             x++;
 
@@ -278,18 +276,18 @@ namespace CONTROLADOR
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].i = j;
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].i = j;
             }
             for (i = 0; i < GB; i++)
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].r = j;
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].r = j;
             }
             for (i = 0; i < GB; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].resultado = j;
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].resultado = j;
             }
             x++;
 
@@ -302,12 +300,12 @@ namespace CONTROLADOR
                 w += ((uint)buffer[x++] << 8);
                 w += ((uint)buffer[x++] << 16);
                 w += ((uint)buffer[x++] << 24);
-                if ((i < resultadoIR.quantMedidas)) resultadoIR.medidas[i].r = w;
+                if (i < resultadoIR.quantMedidas) resultadoIR.medidas[i].r = w;
             }
             for (i = 0; i < IR; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoIR.quantMedidas)) resultadoIR.medidas[i].resultado = j;
+                if (i < resultadoIR.quantMedidas) resultadoIR.medidas[i].resultado = j;
             }
             x++;
 
@@ -315,13 +313,13 @@ namespace CONTROLADOR
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoTF.quantMedidas)) resultadoTF.medidas[i].v = j;
+                if (i < resultadoTF.quantMedidas) resultadoTF.medidas[i].v = j;
             }
             for (i = 0; i < TF; i++)
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoTF.quantMedidas) )
+                if (i < resultadoTF.quantMedidas)
                 {
                     resultadoTF.medidas[i].i_p = j;
                     // In current-control mode the stored value is in thousandths, so 1500 becomes
@@ -333,10 +331,10 @@ namespace CONTROLADOR
             for (i = 0; i < TF; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoTF.quantMedidas)) resultadoTF.medidas[i].resultado = j;
+                if (i < resultadoTF.quantMedidas) resultadoTF.medidas[i].resultado = j;
             }
 
-            // Ensaios no controlador no tem dados especificos de tipo, arquivo, operador
+            // Ensaios no controlador não têm dados específicos de tipo, arquivo, operador
             tipoEquipamento = "";
             arquivoEnsaio = "";
             operador = "";
@@ -353,7 +351,7 @@ namespace CONTROLADOR
             char[] cc = new char[20];
 
             x = 0;
-            posMemoria = buffer[x++];    // Posio do ensaio na EEPROM
+            posMemoria = buffer[x++];    // Posição do ensaio na EEPROM
 
             resultadoGB = new ResultadoGB(buffer[x++]);
             resultadoHP = new ResultadoHP(buffer[x++]);
@@ -378,13 +376,13 @@ namespace CONTROLADOR
 
             data = new DateTime(n, i, j, k, m, s);
 
-            Array.Copy(buffer, x, cc, 0, 20); // assume que data, hora e id esto na ordem 
-            id = (new string(cc));
+            Array.Copy(buffer, x, cc, 0, 20); // assume que data, hora e id estão na ordem 
+            id = new string(cc);
             x += 20;
 
             cc = new char[8];
-            Array.Copy(buffer, x, cc, 0, 8); // assume que data, hora e id esto na ordem
-            this.referencia = (new string(cc));
+            Array.Copy(buffer, x, cc, 0, 8); // assume que data, hora e id estão na ordem
+            this.referencia = new string(cc);
             // The reference takes 8 chars, but the cursor advances by 9, so one trailing byte of
             // the field is skipped.
             x += 9;
@@ -398,37 +396,37 @@ namespace CONTROLADOR
             {
                 k1 = buffer[x++];
                 k1 += buffer[x++] << 8;
-                if ((iii < resultadoHP.quantMedidas)) resultadoHP.medidas[iii].v = k1;
+                if (iii < resultadoHP.quantMedidas) resultadoHP.medidas[iii].v = k1;
             }
             for (ushort iii = 0; iii < HG371_EEPROM_HP_MEDIDAS_POR_ENSAIO; iii++)
             {
                 k1 = buffer[x++];
                 k1 += buffer[x++] << 8;
                 // Stored in tenths, so 25 becomes 2.5.
-                if ((iii < resultadoHP.quantMedidas)) resultadoHP.medidas[iii].i = (double)k1 / 10.0;   // dcimos de mA na EEPROM
+                if (iii < resultadoHP.quantMedidas) resultadoHP.medidas[iii].i = k1 / 10.0;   // décimos de mA na EEPROM
             }
             for (ushort iii = 0; iii < HG371_EEPROM_HP_MEDIDAS_POR_ENSAIO; iii++)
             {
                 k1 = buffer[x++];
-                if ((iii < resultadoHP.quantMedidas)) resultadoHP.medidas[iii].resultado = k1;
+                if (iii < resultadoHP.quantMedidas) resultadoHP.medidas[iii].resultado = k1;
             }
             x++;
             for (ushort iii = 0; iii < HG371_EEPROM_GB_MEDIDAS_POR_ENSAIO; iii++)
             {
                 k1 = buffer[x++];
                 k1 += buffer[x++] << 8;
-                if ((iii < resultadoGB.quantMedidas)) resultadoGB.medidas[iii].i = (double)k1 / 10.0;   // dcimos de mOhm na EEPROM
+                if (iii < resultadoGB.quantMedidas) resultadoGB.medidas[iii].i = k1 / 10.0;   // décimos de mOhm na EEPROM
             }
             for (ushort iii = 0; iii < HG371_EEPROM_GB_MEDIDAS_POR_ENSAIO; iii++)
             {
                 k1 = buffer[x++];
                 k1 += buffer[x++] << 8;
-                if ((iii < resultadoGB.quantMedidas)) resultadoGB.medidas[iii].r = k1; // dcimos de Ohmn NEPROM
+                if (iii < resultadoGB.quantMedidas) resultadoGB.medidas[iii].r = k1; // décimos de Ohmn NEPROM
             }
             for (ushort iii = 0; iii < HG371_EEPROM_GB_MEDIDAS_POR_ENSAIO; iii++)
             {
                 k1 = buffer[x++];
-                if ((iii < resultadoGB.quantMedidas)) resultadoGB.medidas[iii].resultado = k1;
+                if (iii < resultadoGB.quantMedidas) resultadoGB.medidas[iii].resultado = k1;
             }
             // A nonzero flag byte means a single TF measure follows. Its order is placed after HP
             // and GB and capped at 3.
@@ -445,12 +443,12 @@ namespace CONTROLADOR
                 k1 = buffer[x++];
                 k1 += (ushort)(buffer[x++] << 8);
                 resultadoTF.medidas[0].i = (double)k1 / 1000F;
-                k2 = (ushort)buffer[x++];
+                k2 = buffer[x++];
                 // The high byte goes through a short cast, so these power values can come out
                 // negative, unlike the ushort values above.
                 k2 += (short)(buffer[x++] << 8);
                 resultadoTF.medidas[0].pap = k2;
-                k3 = (ushort)buffer[x++];
+                k3 = buffer[x++];
                 k3 += (short)(buffer[x++] << 8);
                 resultadoTF.medidas[0].pat = k3;
                 // The power factor is a signed byte in hundredths; for example 0xA0 gives -96,
@@ -458,10 +456,10 @@ namespace CONTROLADOR
                 k1 = (sbyte)buffer[x++];
                 resultadoTF.medidas[0].fp = k1;
                 resultadoTF.medidas[0].fp /= 100F;
-                resultadoTF.medidas[0].resultado = (ushort)buffer[x++];
+                resultadoTF.medidas[0].resultado = buffer[x++];
             }
 
-            // Ensaios no controlador no tem dados especificos de tipo, arquivo, operador
+            // Ensaios no controlador não têm dados específicos de tipo, arquivo, operador
             tipoEquipamento = "";
             arquivoEnsaio = "";
             operador = "";
@@ -480,7 +478,7 @@ namespace CONTROLADOR
 
             x = 0;
 
-            posMemoria = buffer[x++];    // Posio do ensaio na EEPROM
+            posMemoria = buffer[x++];    // Posição do ensaio na EEPROM
 
             resultadoGB = new ResultadoGB(buffer[x++]);
             resultadoHP = new ResultadoHP(buffer[x++]);
@@ -499,17 +497,17 @@ namespace CONTROLADOR
             // fields stay aligned.
             if (ordemLC != 0)
             {
-                resultadoLC.vAlim = (ushort)buffer[x++];
+                resultadoLC.vAlim = buffer[x++];
                 resultadoLC.vAlim += (ushort)(buffer[x++] << 8);
 
                 // Firmware above 116 stores two more 16-bit supply voltages, which adds 4 bytes to
                 // the record.
                 if (_form1.testadorFirmware > 116)
                 {
-                    resultadoLC.vAlimF2 = (ushort)buffer[x++];
+                    resultadoLC.vAlimF2 = buffer[x++];
                     resultadoLC.vAlimF2 += (ushort)(buffer[x++] << 8);
 
-                    resultadoLC.vAlimF3 = (ushort)buffer[x++];
+                    resultadoLC.vAlimF3 = buffer[x++];
                     resultadoLC.vAlimF3 += (ushort)(buffer[x++] << 8);
                 }
             }
@@ -543,12 +541,12 @@ namespace CONTROLADOR
 
             // In this layout the reference comes before the id, the reverse of the HG371 order.
             cc = new char[8];
-            Array.Copy(buffer, x, cc, 0, 8); // assume que data, hora e id esto na ordem
-            referencia = new string(cc);// cc;
+            Array.Copy(buffer, x, cc, 0, 8); // assume que data, hora e id estão na ordem
+            referencia = new string(cc);
             x += 8;
 
             cc = new char[20];
-            Array.Copy(buffer, x, cc, 0, 20); // assume que data, hora e id esto na ordem 
+            Array.Copy(buffer, x, cc, 0, 20); // assume que data, hora e id estão na ordem 
             id = new string(cc);
             x += 20;
 
@@ -558,55 +556,55 @@ namespace CONTROLADOR
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoHP.quantMedidas)) resultadoHP.medidas[i].v = j;
+                if (i < resultadoHP.quantMedidas) resultadoHP.medidas[i].v = j;
             }
             for (i = 0; i < HGI7000_EEPROM_HP_MEDIDAS_POR_ENSAIO; i++)
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
                 // Stored in thousandths, so 2500 becomes 2.5.
-                if ((i < resultadoHP.quantMedidas)) resultadoHP.medidas[i].i = (double)j / 1000.0;  // milsimos de mA na EEPROM
+                if (i < resultadoHP.quantMedidas) resultadoHP.medidas[i].i = j / 1000.0;  // milésimos de mA na EEPROM
             }
             for (i = 0; i < HGI7000_EEPROM_HP_MEDIDAS_POR_ENSAIO; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoHP.quantMedidas)) resultadoHP.medidas[i].resultado = j;
+                if (i < resultadoHP.quantMedidas) resultadoHP.medidas[i].resultado = j;
             }
             for (i = 0; i < HGI7000_EEPROM_GB_MEDIDAS_POR_ENSAIO; i++)
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].i = (double)j / 10.0; // dcimos de mA na EEPROM
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].i = j / 10.0; // décimos de mA na EEPROM
             }
             for (i = 0; i < HGI7000_EEPROM_GB_MEDIDAS_POR_ENSAIO; i++)
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].r = j;// dcimos de mohm
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].r = j;// décimos de mohm
 
             }
             for (i = 0; i < HGI7000_EEPROM_GB_MEDIDAS_POR_ENSAIO; i++)
             {
                 j = buffer[x++];
-                if ((i < resultadoGB.quantMedidas)) resultadoGB.medidas[i].resultado = j;
+                if (i < resultadoGB.quantMedidas) resultadoGB.medidas[i].resultado = j;
             }
 
             for (i = 0; i < HGI7000_EEPROM_LC_MEDIDAS_POR_ENSAIO; i++) // 50
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoLC.quantMedidas)) resultadoLC.medidas[i].ifugaCA = j;
+                if (i < resultadoLC.quantMedidas) resultadoLC.medidas[i].ifugaCA = j;
             }
             for (i = 0; i < HGI7000_EEPROM_LC_MEDIDAS_POR_ENSAIO; i++) // 50
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((i < resultadoLC.quantMedidas)) resultadoLC.medidas[i].ifugaCC = j;
+                if (i < resultadoLC.quantMedidas) resultadoLC.medidas[i].ifugaCC = j;
             }
             for (i = 0; i < HGI7000_EEPROM_LC_MEDIDAS_POR_ENSAIO; i++) // 50
             {
                 j = buffer[x++];
-                if ((i < resultadoLC.quantMedidas))
+                if (i < resultadoLC.quantMedidas)
                 {
                     // One byte holds both verdicts: the low nibble is AC and the high nibble is
                     // DC. For example 0x21 gives AC 1 and DC 2.
@@ -618,7 +616,7 @@ namespace CONTROLADOR
             {
                 j = buffer[x++];
                 j += buffer[x++] << 8;
-                if ((iii < resultadoIR.quantMedidas)) resultadoIR.medidas[iii].v = j;
+                if (iii < resultadoIR.quantMedidas) resultadoIR.medidas[iii].v = j;
             }
             for (ushort iii = 0; iii < HGI7000_EEPROM_IR_MEDIDAS_POR_ENSAIO; iii++)
             {
@@ -627,12 +625,12 @@ namespace CONTROLADOR
                 w += ((uint)buffer[x++] << 8);
                 w += ((uint)buffer[x++] << 16);
                 w += ((uint)buffer[x++] << 24);
-                if ((iii < resultadoIR.quantMedidas)) resultadoIR.medidas[iii].r = w;
+                if (iii < resultadoIR.quantMedidas) resultadoIR.medidas[iii].r = w;
             }
             for (ushort iii = 0; iii < HGI7000_EEPROM_IR_MEDIDAS_POR_ENSAIO; iii++)
             {
                 j = buffer[x++];
-                if ((iii < resultadoIR.quantMedidas)) resultadoIR.medidas[iii].resultado = j;
+                if (iii < resultadoIR.quantMedidas) resultadoIR.medidas[iii].resultado = j;
             }
             tipoEquipamento = "";
             arquivoEnsaio = "";

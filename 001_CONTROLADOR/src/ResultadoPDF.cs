@@ -65,7 +65,7 @@ namespace CONTROLADOR
         bool tipoNome;
         bool dataHoraNome;
 
-        Serilog.ILogger log;
+        ILogger log;
 
         /// <summary>
         /// Constructor used when the test configuration is available. The display flags come from
@@ -186,11 +186,11 @@ namespace CONTROLADOR
 
             // Never overwrites an existing report. If "X.pdf" exists it tries "X(2).pdf", then
             // "X(3).pdf", and so on, using the first free name.
-            int num = 2;
+            int numeroCopia = 2;
             while (File.Exists(nome))
             {
-                nome = path + "(" + num.ToString() + ").pdf";
-                num++;
+                nome = path + "(" + numeroCopia.ToString() + ").pdf";
+                numeroCopia++;
             }
 
             try
@@ -420,16 +420,16 @@ namespace CONTROLADOR
                     gfx.DrawString("Programa", fontTextoBold, XBrushes.Black, new XRect(54, offset + 2, 100, 20), XStringFormats.TopLeft);
                     // Long program file names are cut from the start and prefixed with "...", so
                     // the end of the name stays visible. The result is at most 425 points wide.
-                    string nomeArquivoDezesseisChar=resultado.arquivoEnsaio;
-                    if (gfx.MeasureString(nomeArquivoDezesseisChar, fontTexto).Width>425)
+                    string nomeArquivoAbreviado=resultado.arquivoEnsaio;
+                    if (gfx.MeasureString(nomeArquivoAbreviado, fontTexto).Width>425)
                     {
-                        while (gfx.MeasureString("..."+ nomeArquivoDezesseisChar, fontTexto).Width > 425)
+                        while (gfx.MeasureString("..."+ nomeArquivoAbreviado, fontTexto).Width > 425)
                         {
-                            nomeArquivoDezesseisChar=nomeArquivoDezesseisChar.Substring(1);
+                            nomeArquivoAbreviado=nomeArquivoAbreviado.Substring(1);
                         }
-                        nomeArquivoDezesseisChar="..." + nomeArquivoDezesseisChar;
+                        nomeArquivoAbreviado="..." + nomeArquivoAbreviado;
                     }
-                    gfx.DrawString(nomeArquivoDezesseisChar, fontTexto, XBrushes.Black, new XRect(124, offset + 2, 391, 20), XStringFormats.TopLeft);
+                    gfx.DrawString(nomeArquivoAbreviado, fontTexto, XBrushes.Black, new XRect(124, offset + 2, 391, 20), XStringFormats.TopLeft);
                     offset += 20;
                 }
 
@@ -690,7 +690,7 @@ namespace CONTROLADOR
         gfx.DrawLine(penTabela, 545, offset, 545, offset+lineHeight);
 
         // The section title depends on the testador model code.
-        if ((resultado.testador == 51) || (resultado.testador == 116) || (resultado.testador == 56))
+        if ((resultado.testador == Testador.HG371) || (resultado.testador == Testador.HG371TF371) || (resultado.testador == Testador.HGF148))
             gfx.DrawString("Tensão suportável", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
         else
             gfx.DrawString("Rigidez dielétrica", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
@@ -731,9 +731,9 @@ namespace CONTROLADOR
             ordem++;
 
             // Result code 0 means approved, 1 means IMAX and anything else is shown as IMIN.
-            if (resultado.resultadoHP.medidas[j].resultado == 0)
+            if (resultado.resultadoHP.medidas[j].resultado == Definicoes.RESULTADO.APROVADO)
                 gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight*lines), XStringFormats.Center);
-            else if (resultado.resultadoHP.medidas[j].resultado == 1)
+            else if (resultado.resultadoHP.medidas[j].resultado == Definicoes.RESULTADO.REPROVADO_IMAX)
                 gfx.DrawString("Reprovado-IMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight*lines), XStringFormats.Center);
             else gfx.DrawString("Reprovado-IMIN", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight*lines), XStringFormats.Center);
 
@@ -745,10 +745,10 @@ namespace CONTROLADOR
                 offset += lineHeight;
 
                 string strTempo = "";
-                // For testador codes 104 and 112 the optional ramp-up and ramp-down stages are
+                // For the HGI7000 and HP7100 the optional ramp-up and ramp-down stages are
                 // listed only when their times are non-zero. Example: "500V 2s / 1500V 60s / 1000V
                 // 2s / 5mA 60Hz".
-                if ((resultado.testador == 104) || (resultado.testador == 112))
+                if ((resultado.testador == Testador.HGI7000) || (resultado.testador == Testador.HP7100))
                 {
                     if (ensaio.configHP.medidas[j].tempoS != 0) strTempo = strTempo + ensaio.configHP.medidas[j].vI.ToString() + "V " + ensaio.configHP.medidas[j].tempoS.ToString() + "s / ";
                     strTempo = strTempo + ensaio.configHP.medidas[j].v.ToString() + "V " + ensaio.configHP.medidas[j].tempo.ToString() + "s";
@@ -765,8 +765,8 @@ namespace CONTROLADOR
             }
 
             string strIleitura;
-            // 0xFFFF is the reading value that is shown as "SUP" instead of a number.
-            if (resultado.resultadoHP.medidas[j].i != 0xFFFF)
+            // SUPER is the reading value that is shown as "SUP" instead of a number.
+            if (resultado.resultadoHP.medidas[j].i != Constantes.SUPER)
                 strIleitura = resultado.resultadoHP.medidas[j].i.ToString("0.##");
             else
                 strIleitura = "SUP ";
@@ -796,7 +796,7 @@ namespace CONTROLADOR
             gfx.DrawLine(penTabela, 50, offset, 50, offset + lineHeight);
             gfx.DrawLine(penTabela, 545, offset, 545, offset + lineHeight);
 
-            if ((resultado.testador == 105) || (resultado.testador == 54))
+            if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 gfx.DrawString("Resistência de isolação - IEC 62353 5.3.4", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
             else
                 gfx.DrawString("Resistência de isolação", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
@@ -831,9 +831,9 @@ namespace CONTROLADOR
                 gfx.DrawString(ordem.ToString(), fontTexto, XBrushes.Black, new XRect(50, offset, 50, lineHeight*lines), XStringFormats.Center);
                 ordem++;
 
-                if (resultado.resultadoIR.medidas[j].resultado == 0)
+                if (resultado.resultadoIR.medidas[j].resultado == Definicoes.RESULTADO.APROVADO)
                     gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
-                else if (resultado.resultadoIR.medidas[j].resultado == 1)
+                else if (resultado.resultadoIR.medidas[j].resultado == Definicoes.RESULTADO.REPROVADO_RMAX)
                     gfx.DrawString("Reprovado-RMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 else gfx.DrawString("Reprovado-RMIN", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight*lines), XStringFormats.Center);
 
@@ -844,17 +844,17 @@ namespace CONTROLADOR
                     gfx.DrawString("Configurações:", fontTextoBold, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     offset += lineHeight;
 
-                    if (ensaio.configIR.medidas[j].tipo == 0)
+                    if (ensaio.configIR.medidas[j].tipo == IRTipo.F_N_PARA_GAB)
                         gfx.DrawString("Fase/neutro para gabinete/terminal de aterramento - IEC 62353 - Figura 9", fontInstrucao, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
-                    else if (ensaio.configIR.medidas[j].tipo == 1)
+                    else if (ensaio.configIR.medidas[j].tipo == IRTipo.F_N_PARA_PA)
                         gfx.DrawString("Fase/neutro para parte aplicada - IEC 62353 - Figura 10", fontInstrucao, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     else
                         gfx.DrawString("Gabinete/terminal de aterramento para parte aplicada - IEC 62353 - Figura 11", fontInstrucao, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     offset += lineHeight;
 
-                    // When r_max is above 5000000, only the minimum is printed ("above r_min").
+                    // When r_max is above IR_RMAX_MAX, only the minimum is printed ("above r_min").
                     // Otherwise the range is printed, with r_max in kR.
-                    if (ensaio.configIR.medidas[j].r_max > 5000000)
+                    if (ensaio.configIR.medidas[j].r_max > Constantes.IR_RMAX_MAX)
                         gfx.DrawString("Resistência acima de " + Utils.RIR2string(ensaio.configIR.medidas[j].r_min) + " Tempo: " + ensaio.configIR.medidas[j].tempo.ToString() + "s", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     else
                         gfx.DrawString("Resistência de " + Utils.RIR2string(ensaio.configIR.medidas[j].r_min) + " a " + ensaio.configIR.medidas[j].r_max.ToString() +"kR  Tempo: " + ensaio.configIR.medidas[j].tempo.ToString() + "s", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
@@ -862,9 +862,9 @@ namespace CONTROLADOR
                     offset += lineHeight;
                 }
 
-                // Codes 105 and 54 print only the resistance. The other testers also print the
+                // The LGI2000 and LGI3000 print only the resistance. The other testers also print the
                 // test voltage.
-                if ((resultado.testador == 105) || (resultado.testador == 54))
+                if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                     gfx.DrawString("Leitura: " + Utils.RIR2string(resultado.resultadoIR.medidas[j].r), fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
                 else
                     gfx.DrawString("Leitura: " + Utils.RIR2string(resultado.resultadoIR.medidas[j].r) + " " + resultado.resultadoIR.medidas[j].v.ToString() + "V", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
@@ -874,7 +874,7 @@ namespace CONTROLADOR
         }
 
         /// <summary>
-        /// Draws the GB section. The number of configuration rows is 3 for codes 105 and 54 (figure
+        /// Draws the GB section. The number of configuration rows is 3 for the LGI2000 and LGI3000 (figure
         /// line plus one data line) and 2 for the others. This must match the rows drawn below.
         /// </summary>
         void geraPDFGB()
@@ -891,9 +891,9 @@ namespace CONTROLADOR
             gfx.DrawLine(penTabela, 50, offset, 50, offset + lineHeight);
             gfx.DrawLine(penTabela, 545, offset, 545, offset + lineHeight);
 
-            if ((resultado.testador == 105) || (resultado.testador == 54))
+            if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 gfx.DrawString("Resistência do terra de proteção - IEC 62353 5.3.2", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
-            else if ((resultado.testador == 51) || (resultado.testador == 116) || (resultado.testador == 56))
+            else if ((resultado.testador == Testador.HG371) || (resultado.testador == Testador.HG371TF371) || (resultado.testador == Testador.HGF148))
                 gfx.DrawString("Continuidade de aterramento", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
             else
                 gfx.DrawString("Resistência de aterramento", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
@@ -913,7 +913,7 @@ namespace CONTROLADOR
                 }
                 if (mostraConfig)
                 {
-                    if ((resultado.testador == 105) || (resultado.testador == 54))
+                    if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                         lines += 3;
                     else
                         lines += 2;
@@ -934,9 +934,9 @@ namespace CONTROLADOR
                 gfx.DrawString(ordem.ToString(), fontTexto, XBrushes.Black, new XRect(50, offset, 50, lineHeight*lines), XStringFormats.Center);
                 ordem++;
 
-                if (resultado.resultadoGB.medidas[j].resultado == 0)
+                if (resultado.resultadoGB.medidas[j].resultado == Definicoes.RESULTADO.APROVADO)
                     gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
-                else if (resultado.resultadoGB.medidas[j].resultado == 1)
+                else if (resultado.resultadoGB.medidas[j].resultado == Definicoes.RESULTADO.REPROVADO_RMAX)
                     gfx.DrawString("Reprovado-RMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 else gfx.DrawString("Reprovado-RMIN", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
 
@@ -947,7 +947,7 @@ namespace CONTROLADOR
                     gfx.DrawString("Configurações:", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.TopLeft);
                     offset += lineHeight;
 
-                    if ((resultado.testador == 105) || (resultado.testador == 54))
+                    if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                     {
                         gfx.DrawString("IEC 62353 - Figura 1", fontInstrucao, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.TopLeft);
                         offset += lineHeight;
@@ -955,7 +955,7 @@ namespace CONTROLADOR
                         gfx.DrawString("Tempo: " + ensaio.configGB.medidas[j].tempo.ToString() + "s   Resistência: " + ensaio.configGB.medidas[j].r_min.ToString() + "mR a " + ensaio.configGB.medidas[j].r_max.ToString() + "mR", fontTexto, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.TopLeft);
                         offset += lineHeight;
                     }
-                    else if ((resultado.testador == 51) || (resultado.testador == 116) || (resultado.testador == 56))
+                    else if ((resultado.testador == Testador.HG371) || (resultado.testador == Testador.HG371TF371) || (resultado.testador == Testador.HGF148))
                     {
                         gfx.DrawString("Corrente: " + ensaio.configGB.medidas[j].i.ToString() + "A   Tempo: " + ensaio.configGB.medidas[j].tempo.ToString() + "s   Resistência: " + ensaio.configGB.medidas[j].r_max.ToString() + "mR", fontTexto, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.TopLeft);
                         offset += lineHeight;
@@ -968,14 +968,14 @@ namespace CONTROLADOR
                 }
 
                 string r;
-                // 0xFFFF marks a reading that is shown as "SUP".
-                if (resultado.resultadoGB.medidas[j].r != 0xFFFF)
+                // SUPER marks a reading that is shown as "SUP".
+                if (resultado.resultadoGB.medidas[j].r != Constantes.SUPER)
                     r = resultado.resultadoGB.medidas[j].r.ToString();
                 else
                     r = "SUP ";
 
-                // Current is shown in mA for codes 105 and 54, and in A for the others.
-                if ((resultado.testador == 105) || (resultado.testador == 54))
+                // Current is shown in mA for the LGI2000 and LGI3000, and in A for the others.
+                if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                     gfx.DrawString("Leituras:   " + resultado.resultadoGB.medidas[j].i.ToString() + "mA    " + r + " mOhms", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
                 else
                     gfx.DrawString("Leituras:   " + resultado.resultadoGB.medidas[j].i.ToString() + "A    " + r + " mOhms", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
@@ -984,7 +984,7 @@ namespace CONTROLADOR
         }
 
         /// <summary>
-        /// Draws the LC section. For testers other than 105 and 54 it also draws a supply-voltage
+        /// Draws the LC section. For testers other than the LGI2000 and LGI3000 it also draws a supply-voltage
         /// row before the measurements.
         /// </summary>
         void geraPDFLC()
@@ -1007,21 +1007,21 @@ namespace CONTROLADOR
             gfx.DrawLine(penTabela, 50, offset, 50, offset + lineHeight);
             gfx.DrawLine(penTabela, 545, offset, 545, offset + lineHeight);
 
-            if ((resultado.testador == 105) || (resultado.testador == 54))
+            if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 gfx.DrawString("Corrente de fuga - IEC 62353 5.3.3", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
             else
                 gfx.DrawString("Corrente de fuga", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
             offset += lineHeight;
 
-            if ((resultado.testador != 105) && (resultado.testador != 54))
+            if ((resultado.testador != Testador.LGI2000) && (resultado.testador != Testador.LGI3000))
             {
                 gfx.DrawLine(penTabela, 50, offset, 545, offset);
                 gfx.DrawLine(penTabela, 50, offset, 50, offset + lineHeight);
                 gfx.DrawLine(penTabela, 545, offset, 545, offset + lineHeight);
                 string vmedido;
-                // Phases 2 and 3 are listed only when neither is 0xFFFF, which is how a
+                // Phases 2 and 3 are listed only when neither is SUPER, which is how a
                 // three-phase supply is shown.
-                if ((resultado.resultadoLC.vAlimF2 != 0xFFFF) && (resultado.resultadoLC.vAlimF3 != 0xFFFF))
+                if ((resultado.resultadoLC.vAlimF2 != Constantes.SUPER) && (resultado.resultadoLC.vAlimF3 != Constantes.SUPER))
                     vmedido = "Tensão de alimentação: " + resultado.resultadoLC.vAlim.ToString() + "V " + resultado.resultadoLC.vAlimF2.ToString() + "V " + resultado.resultadoLC.vAlimF3.ToString() + "V";
                 else
                     vmedido = "Tensão de alimentação: " + resultado.resultadoLC.vAlim.ToString() + "V";
@@ -1039,7 +1039,7 @@ namespace CONTROLADOR
                     if (!String.IsNullOrEmpty(ensaio.configLC.medidas[j].observacao)) lines++;
                 // Reserves the configuration rows drawn below: the heading and 3 rows, plus the
                 // SF row that the non-IEC branch draws when temModTrif is set.
-                if (mostraConfig) lines += (ensaio.configLC.temModTrif && resultado.testador != 105 && resultado.testador != 54) ? 5 : 4;
+                if (mostraConfig) lines += (ensaio.configLC.temModTrif && resultado.testador != Testador.LGI2000 && resultado.testador != Testador.LGI3000) ? 5 : 4;
                 if (mostraInstru)
                 {
                     if (gfx.MeasureString(ensaio.configLC.medidas[j].instrucao, fontInstrucao).Width <= 341d)
@@ -1062,21 +1062,21 @@ namespace CONTROLADOR
                 gfx.DrawString(ordem.ToString(), fontTexto, XBrushes.Black, new XRect(50, offset, 50, lineHeight * lines), XStringFormats.Center);
                 ordem++;
 
-                if ((resultado.testador == 105) || (resultado.testador == 54))
+                if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 {
-                if (resultado.resultadoLC.medidas[j].resultado == 0)
+                if (resultado.resultadoLC.medidas[j].resultado == Definicoes.RESULTADO.APROVADO)
                     gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
-                else if (resultado.resultadoLC.medidas[j].resultado == 1)
+                else if (resultado.resultadoLC.medidas[j].resultado == Definicoes.RESULTADO.REPROVADO_IMAX)
                     gfx.DrawString("Reprovado-IMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 else gfx.DrawString("Reprovado-IMIN", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 }
                 else
                 {
-                // For testers other than 105 and 54, a failure in either AC or DC fails the
+                // For testers other than the LGI2000 and LGI3000, a failure in either AC or DC fails the
                 // measurement. IMAX is checked before IMIN.
-                if ((resultado.resultadoLC.medidas[j].resultadoCA == 1) || (resultado.resultadoLC.medidas[j].resultadoCC == 1))
+                if ((resultado.resultadoLC.medidas[j].resultadoCA == Definicoes.RESULTADO.REPROVADO_IMAX) || (resultado.resultadoLC.medidas[j].resultadoCC == Definicoes.RESULTADO.REPROVADO_IMAX))
                     gfx.DrawString("Reprovado-IMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
-                else if ((resultado.resultadoLC.medidas[j].resultadoCA == 2) || (resultado.resultadoLC.medidas[j].resultadoCC == 2))
+                else if ((resultado.resultadoLC.medidas[j].resultadoCA == Definicoes.RESULTADO.REPROVADO_IMIN) || (resultado.resultadoLC.medidas[j].resultadoCC == Definicoes.RESULTADO.REPROVADO_IMIN))
                     gfx.DrawString("Reprovado-IMIN", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 else gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 }
@@ -1087,7 +1087,7 @@ namespace CONTROLADOR
                 {
                     gfx.DrawString("Configurações:", fontTextoBold, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     offset += lineHeight;
-                    if ((resultado.testador == 105) || (resultado.testador == 54))
+                    if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                     {
                         // metodo, local, DMT1 and DMT2 are used as indexes into lookup tables, so
                         // they must be inside the bounds of those tables.
@@ -1117,9 +1117,9 @@ namespace CONTROLADOR
                     }
                 }
                 
-                if ((resultado.testador == 105) || (resultado.testador == 54))
+                if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 {
-                    if (resultado.resultadoLC.medidas[j].ifuga != 0xFFFF)
+                    if (resultado.resultadoLC.medidas[j].ifuga != Constantes.SUPER)
                         gfx.DrawString("Leitura:  " + resultado.resultadoLC.medidas[j].ifuga.ToString() + "uA", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
                     else
                         gfx.DrawString("Leitura:  SUP uA", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
@@ -1128,12 +1128,12 @@ namespace CONTROLADOR
                 else
                 {
                     string Ileitura="Leitura: ";
-                    if (resultado.resultadoLC.medidas[j].ifugaCA != 0xFFFF)
+                    if (resultado.resultadoLC.medidas[j].ifugaCA != Constantes.SUPER)
                         Ileitura += resultado.resultadoLC.medidas[j].ifugaCA.ToString() + "uA CA ";
                     else
                         Ileitura += "SUP ";
 
-                    if (resultado.resultadoLC.medidas[j].ifugaCC != 0xFFFF)
+                    if (resultado.resultadoLC.medidas[j].ifugaCC != Constantes.SUPER)
                         Ileitura += resultado.resultadoLC.medidas[j].ifugaCC.ToString() + "uA CC";
                     else
                         Ileitura += "SUP ";
@@ -1162,7 +1162,7 @@ namespace CONTROLADOR
             gfx.DrawLine(penTabela, 50, offset, 50, offset + lineHeight);
             gfx.DrawLine(penTabela, 545, offset, 545, offset + lineHeight);
 
-            if ((resultado.testador == 105) || (resultado.testador == 54))
+            if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 gfx.DrawString("Teste funcional - IEC 62353 5.4", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
             else
                 gfx.DrawString("Teste funcional", fontTextoBold, XBrushes.Black, new XRect(54, offset, 495, lineHeight), XStringFormats.Center);
@@ -1171,10 +1171,10 @@ namespace CONTROLADOR
             for (int j = 0; j < resultado.resultadoTF.quantMedidas; j++)
             {
                 lines = 1;
-                // Reserves the configuration rows drawn below: 2 for testers 105 and 54; for the
+                // Reserves the configuration rows drawn below: 2 for the LGI2000 and LGI3000; for the
                 // others a second "Configurações:" heading and two data lines, which is 4 rows in
                 // all.
-                if (mostraConfig) lines += ((resultado.testador == 105) || (resultado.testador == 54)) ? 2 : 4;
+                if (mostraConfig) lines += ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000)) ? 2 : 4;
                 if (mostraInstru)
                 {
                     if (gfx.MeasureString(ensaio.configTF.medidas[j].instrucao, fontInstrucao).Width <= 341d)
@@ -1196,7 +1196,7 @@ namespace CONTROLADOR
 
                 gfx.DrawString(ordem.ToString(), fontTexto, XBrushes.Black, new XRect(50, offset, 50, lineHeight*lines), XStringFormats.Center);
                 ordem++;
-                if (resultado.resultadoTF.medidas[j].resultado == 0)
+                if (resultado.resultadoTF.medidas[j].resultado == Definicoes.RESULTADO.APROVADO)
                     gfx.DrawString("Aprovado", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
                 else if (resultado.resultadoTF.medidas[j].resultado == 3)
                     gfx.DrawString("Reprovado-IMAX", fontTexto, XBrushes.Black, new XRect(445, offset, 100, lineHeight * lines), XStringFormats.Center);
@@ -1216,11 +1216,11 @@ namespace CONTROLADOR
                     gfx.DrawString("Configurações:", fontTextoBold, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                     offset += lineHeight;
 
-                    if ((resultado.testador == 105) || (resultado.testador == 54))
+                    if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                     {
-                        // formaControle 1 means the limits are current. Any other value means the
+                        // formaControle CORRENTE means the limits are current. Any other value means the
                         // limits are apparent power (VA).
-                        if (ensaio.configTF.formaControle == 1)
+                        if (ensaio.configTF.formaControle == TFFormaControle.CORRENTE)
                             gfx.DrawString("Tensão: " + ensaio.configTF.medidas[j].v_min.ToString() + "V a " + ensaio.configTF.medidas[j].v_max.ToString() + "V  Corrente: " + ensaio.configTF.medidas[j].i_min.ToString() + "A a " + ensaio.configTF.medidas[j].i_max.ToString() + "A", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
                         else
                             gfx.DrawString("Tensão: " + ensaio.configTF.medidas[j].v_min.ToString() + "V a " + ensaio.configTF.medidas[j].v_max.ToString() + "V  Potência: " + ensaio.configTF.medidas[j].p_min.ToString() + "VA a " + ensaio.configTF.medidas[j].p_max.ToString() + "VA", fontTexto, XBrushes.Black, new XRect(104, offset, 495, lineHeight), XStringFormats.TopLeft);
@@ -1242,11 +1242,11 @@ namespace CONTROLADOR
                     insereInstrucao(ensaio.configTF.medidas[j].instrucao);
                 }
 
-                if ((resultado.testador == 105) || (resultado.testador == 54))
+                if ((resultado.testador == Testador.LGI2000) || (resultado.testador == Testador.LGI3000))
                 {
                     // Which reading is shown depends on the control mode in the result, not in the
-                    // configuration. For mode 1 i_p is a current; otherwise it is a power in VA.
-                    if (resultado.resultadoTF.formaControle == 1)
+                    // configuration. For CORRENTE i_p is a current; otherwise it is a power in VA.
+                    if (resultado.resultadoTF.formaControle == TFFormaControle.CORRENTE)
                         gfx.DrawString("Leituras: " + resultado.resultadoTF.medidas[j].v.ToString("F1") + "V " + resultado.resultadoTF.medidas[j].i_p.ToString("F3") + "A", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
                     else
                         gfx.DrawString("Leituras: " + resultado.resultadoTF.medidas[j].v.ToString("F1") + "V " + resultado.resultadoTF.medidas[j].i_p.ToString("F0") + "VA", fontTextoBold, XBrushes.Black, new XRect(104, offset, 395, lineHeight), XStringFormats.Center);
@@ -1392,7 +1392,7 @@ namespace CONTROLADOR
         void insereNumeracao()
         {
             int i;
-            int numPags = pages.Count() + 1;
+            int numPags = pages.Count + 1;
 
             //insere a numeração na página antiga
             for (i = 0; i < numPags - 1; i++)
@@ -1409,10 +1409,9 @@ namespace CONTROLADOR
         /// </summary>
         void insereInstrucao(string instrucao)
         {
-            string linha1 = "";
+            string linha1 = instrucao;
             string linha2 = "";
 
-            linha1 = instrucao;
             // Removes one character at a time until the text fits.
             while (gfx.MeasureString(linha1, fontInstrucao).Width > 341d)
                 linha1 = linha1.Substring(0, linha1.Length - 1);
@@ -1446,8 +1445,7 @@ namespace CONTROLADOR
         {
             if (String.IsNullOrEmpty(observacao)) return;
 
-            string linha1;
-            linha1 = observacao;
+            string linha1 = observacao;
             while (gfx.MeasureString(linha1, fontInstrucao).Width > 341d)
                 linha1 = linha1.Substring(0, linha1.Length - 1);
 

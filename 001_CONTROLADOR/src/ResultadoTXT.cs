@@ -22,7 +22,7 @@ namespace CONTROLADOR
         /// </summary>
         private Boolean gravaArquivo = false;
         private FileStream? fs = null;
-        private StreamWriter? sr = null;
+        private StreamWriter? sw = null;
         /// <summary>
         /// Numbers measurements straight through every test type in one report, so the second test
         /// carries on from the last number of the first. gerarTXT resets it to 1.
@@ -75,9 +75,9 @@ namespace CONTROLADOR
         {
             if (gravaArquivo)
             {
-                // Reached only after gravaResultadoTXT has set sr, because gravaArquivo turns true
+                // Reached only after gravaResultadoTXT has set sw, because gravaArquivo turns true
                 // only after the writer is opened.
-                sr!.WriteLine(linha);
+                sw!.WriteLine(linha);
             }
             else
             {
@@ -112,9 +112,9 @@ namespace CONTROLADOR
                 // if it exists; otherwise the executable's own folder is used.
                 if (String.IsNullOrEmpty(diretorioResultados))
                 {
-                    nomeArquivoTXT = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\resultados";
+                    nomeArquivoTXT = Path.GetDirectoryName(Application.ExecutablePath) + "\\resultados";
                     if (!Directory.Exists(nomeArquivoTXT))
-                        nomeArquivoTXT = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+                        nomeArquivoTXT = Path.GetDirectoryName(Application.ExecutablePath);
                 }
                 else
                 {
@@ -144,11 +144,11 @@ namespace CONTROLADOR
 
                 // Avoids replacing an earlier report. If "A7.txt" exists, this tries "A7(2).txt",
                 // then "A7(3).txt", and so on, and takes the first free name.
-                int nomeFlag = 2;
+                int numeroCopia = 2;
                 while (File.Exists(nomeArq))
                 {
-                    nomeArq = nomeArquivoTXT + "(" + nomeFlag.ToString() + ").txt";
-                    nomeFlag++;
+                    nomeArq = nomeArquivoTXT + "(" + numeroCopia.ToString() + ").txt";
+                    numeroCopia++;
                 }
                 // Create fits here because the loop above picked a name that does not exist yet.
                 gravacao = FileMode.Create;
@@ -157,7 +157,7 @@ namespace CONTROLADOR
             try
             {
                 fs = new FileStream(nomeArq, gravacao);
-                sr = new StreamWriter(fs, Encoding.UTF8);
+                sw = new StreamWriter(fs, Encoding.UTF8);
 
                 // Set after both streams are open, so novaLinha never writes to a null writer.
                 gravaArquivo = true;
@@ -165,7 +165,7 @@ namespace CONTROLADOR
                 gerarTXT();
 
                 // Fecha o arquivo
-                sr.Close();
+                sw.Close();
                 fs.Close();
             }
             catch (Exception ex)
@@ -175,7 +175,7 @@ namespace CONTROLADOR
                 log.Error("Erro na gravação do arquivo: " + nomeArq);
                 log.Debug(ex, "Exceção");
                 // The file opened before the error is closed, so it is not left locked.
-                try { sr?.Close(); fs?.Close(); } catch (IOException) { }
+                try { sw?.Close(); fs?.Close(); } catch (IOException) { }
                 // Null tells the caller nothing was saved; on success the caller gets the path
                 // actually used, which may have a "(n)" suffix.
                 return null;
@@ -325,12 +325,12 @@ namespace CONTROLADOR
             for (int i = 0; i < resultado.resultadoHP.quantMedidas; i++)
             {
                 string texto = "  Medida" + numeroMedida.ToString() + ": " + resultado.resultadoHP.medidas[i].v.ToString() + "V ";
-                // A current of 65535 or more is printed as "SUP" instead of a number.
-                if (resultado.resultadoHP.medidas[i].i < 65535) texto = texto + resultado.resultadoHP.medidas[i].i.ToString() + "mA "; else texto = texto + "SUP mA ";
+                // A current of Constantes.SUPER or more is printed as "SUP" instead of a number.
+                if (resultado.resultadoHP.medidas[i].i < Constantes.SUPER) texto = texto + resultado.resultadoHP.medidas[i].i.ToString() + "mA "; else texto = texto + "SUP mA ";
                 // Result code 0 means pass and 1 means above the maximum; any other value is
                 // reported as below the minimum.
-                if (resultado.resultadoHP.medidas[i].resultado == 0) texto = texto + "APROVADO";
-                else if (resultado.resultadoHP.medidas[i].resultado == 1) texto = texto + "REPROVADO acima IMAX";
+                if (resultado.resultadoHP.medidas[i].resultado == Definicoes.RESULTADO.APROVADO) texto = texto + "APROVADO";
+                else if (resultado.resultadoHP.medidas[i].resultado == Definicoes.RESULTADO.REPROVADO_IMAX) texto = texto + "REPROVADO acima IMAX";
                 else texto = texto + "REPROVADO abaixo IMIN";
                 novaLinha(texto);
                 numeroMedida++;
@@ -359,8 +359,8 @@ namespace CONTROLADOR
                 else linha = "  Medida" + numeroMedida.ToString() + ": " + resultado.resultadoGB.medidas[i].i.ToString() + "A ";
                 // Resistances at or above Constantes.SUPER print as "SUP".
                 if (resultado.resultadoGB.medidas[i].r < Constantes.SUPER) linha = linha + resultado.resultadoGB.medidas[i].r.ToString() + "mR "; else linha = linha + "SUP mR ";
-                if (resultado.resultadoGB.medidas[i].resultado == 0) linha = linha + "APROVADO";
-                else if (resultado.resultadoGB.medidas[i].resultado == 1) linha = linha + "REPROVADO acima RMAX";
+                if (resultado.resultadoGB.medidas[i].resultado == Definicoes.RESULTADO.APROVADO) linha = linha + "APROVADO";
+                else if (resultado.resultadoGB.medidas[i].resultado == Definicoes.RESULTADO.REPROVADO_RMAX) linha = linha + "REPROVADO acima RMAX";
                 else linha = linha + "REPROVADO abaixo RMIN";
                 novaLinha(linha);
                 numeroMedida++;
@@ -383,8 +383,8 @@ namespace CONTROLADOR
                 // PE701M and PE702 reports give resistance only, without the test voltage.
                 if ((pai.testadorModelo != Constantes.TESTADOR_PE701M) && (pai.testadorModelo != Constantes.TESTADOR_PE702))
                     texto = texto + resultado.resultadoIR.medidas[i].v.ToString() + "V ";
-                if (resultado.resultadoIR.medidas[i].resultado == 0) texto = texto + "APROVADO";
-                else if (resultado.resultadoIR.medidas[i].resultado == 1) texto = texto + "REPROVADO acima RMAX";
+                if (resultado.resultadoIR.medidas[i].resultado == Definicoes.RESULTADO.APROVADO) texto = texto + "APROVADO";
+                else if (resultado.resultadoIR.medidas[i].resultado == Definicoes.RESULTADO.REPROVADO_RMAX) texto = texto + "REPROVADO acima RMAX";
                 else texto = texto + "REPROVADO abaixo RMIN";
                 novaLinha(texto);
                 numeroMedida++;
@@ -417,12 +417,12 @@ namespace CONTROLADOR
                 if ((resultado.testador == Constantes.TESTADOR_PE701M) || (resultado.testador == Constantes.TESTADOR_PE702))
                 {
                     linha = "  Medida" + numeroMedida.ToString() + ": ";
-                    // Up to 5000 prints the number; 5001 and above print "SUP".
-                    if (resultado.resultadoLC.medidas[i].ifuga <= 5000) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifuga);
+                    // Up to CORRENTE_MAX.LC_GERAL (5000) prints the number; above it prints "SUP".
+                    if (resultado.resultadoLC.medidas[i].ifuga <= Definicoes.CORRENTE_MAX.LC_GERAL) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifuga);
                     else linha = linha + "SUP";
                     linha = linha + " uA";
-                    if (resultado.resultadoLC.medidas[i].resultado == 0) linha = linha + " APROVADO";
-                    else if (resultado.resultadoLC.medidas[i].resultado == 1) linha = linha + " REPROVADO acima IMAX";
+                    if (resultado.resultadoLC.medidas[i].resultado == Definicoes.RESULTADO.APROVADO) linha = linha + " APROVADO";
+                    else if (resultado.resultadoLC.medidas[i].resultado == Definicoes.RESULTADO.REPROVADO_IMAX) linha = linha + " REPROVADO acima IMAX";
                     else linha = linha + " REPROVADO abaixo IMIN";
                     novaLinha(linha);
                     numeroMedida++;
@@ -432,20 +432,20 @@ namespace CONTROLADOR
                     // Each measurement yields two lines, AC then DC, with the same number. The
                     // counter advances once, after both lines.
                     linha = "  Medida" + numeroMedida.ToString() + ": ";
-                    if (resultado.resultadoLC.medidas[i].ifugaCA <= 5000) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifugaCA);
+                    if (resultado.resultadoLC.medidas[i].ifugaCA <= Definicoes.CORRENTE_MAX.LC_CA) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifugaCA);
                     else linha = linha + "SUP";
                     linha = linha + " uA CA";
-                    if (resultado.resultadoLC.medidas[i].resultadoCA == 0) linha = linha + " APROVADO";
-                    else if (resultado.resultadoLC.medidas[i].resultadoCA == 1) linha = linha + " REPROVADO acima IMAX";
+                    if (resultado.resultadoLC.medidas[i].resultadoCA == Definicoes.RESULTADO.APROVADO) linha = linha + " APROVADO";
+                    else if (resultado.resultadoLC.medidas[i].resultadoCA == Definicoes.RESULTADO.REPROVADO_IMAX) linha = linha + " REPROVADO acima IMAX";
                     else linha = linha + " REPROVADO abaixo IMIN";
                     novaLinha(linha);
 
                     linha = "  Medida" + numeroMedida.ToString() + ": ";
-                    if (resultado.resultadoLC.medidas[i].ifugaCC <= 5000) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifugaCC);
+                    if (resultado.resultadoLC.medidas[i].ifugaCC <= Definicoes.CORRENTE_MAX.LC_CC) linha = linha + Convert.ToString(resultado.resultadoLC.medidas[i].ifugaCC);
                     else linha = linha + "SUP";
                     linha = linha + " uA CC";
-                    if (resultado.resultadoLC.medidas[i].resultadoCC == 0) linha = linha + " APROVADO";
-                    else if (resultado.resultadoLC.medidas[i].resultadoCC == 1) linha = linha + " REPROVADO acima IMAX";
+                    if (resultado.resultadoLC.medidas[i].resultadoCC == Definicoes.RESULTADO.APROVADO) linha = linha + " APROVADO";
+                    else if (resultado.resultadoLC.medidas[i].resultadoCC == Definicoes.RESULTADO.REPROVADO_IMAX) linha = linha + " REPROVADO acima IMAX";
                     else linha = linha + " REPROVADO abaixo IMIN";
                     novaLinha(linha);
                     numeroMedida++;
@@ -467,9 +467,9 @@ namespace CONTROLADOR
                 if ((resultado.testador == Constantes.TESTADOR_PE701M) || (resultado.testador == Constantes.TESTADOR_PE702))
                 {
                     linha = linha + resultado.resultadoTF.medidas[i].v.ToString("F1") + "V ";
-                    // With formaControle 1, i_p is a current in amps with three decimals; any
+                    // With formaControle CORRENTE, i_p is a current in amps with three decimals; any
                     // other value prints it as VA.
-                    if (resultado.resultadoTF.formaControle == 1)
+                    if (resultado.resultadoTF.formaControle == TFFormaControle.CORRENTE)
                         linha = linha + resultado.resultadoTF.medidas[i].i_p.ToString("F3") + "A ";
                     else
                         linha = linha + resultado.resultadoTF.medidas[i].i_p.ToString() + "VA ";

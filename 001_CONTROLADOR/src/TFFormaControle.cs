@@ -1,6 +1,6 @@
 namespace CONTROLADOR
 {
-    // Valores possveis para Resultado.resultadoTF.formaControle
+    // Valores possíveis para Resultado.resultadoTF.formaControle
     internal static class TFFormaControle
     {
         /// <summary>
