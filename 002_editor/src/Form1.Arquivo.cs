@@ -115,19 +115,19 @@ namespace editor
 			Validacao.InsereBD("ACESSO", "Software Editor aberto: " + Assembly.GetEntryAssembly().Location);
 		}
 		
-		#region Carregamento e gravação aquivo xml
+		#region Carregamento e gravação arquivo xml
 		private void carregarToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog saveEnsaioDialog = new OpenFileDialog();
-			saveEnsaioDialog.Filter = "Arquivos de ensaios|*.ens";
-			saveEnsaioDialog.Title = "Selecione o ensaio";
+			OpenFileDialog openEnsaioDialog = new OpenFileDialog();
+			openEnsaioDialog.Filter = "Arquivos de ensaios|*.ens";
+			openEnsaioDialog.Title = "Selecione o ensaio";
 			// Opens in "ensaios" beside the working directory, not inside it. With a working
 			// directory of C:\app\bin, this is C:\app\ensaios.
-			saveEnsaioDialog.InitialDirectory = Path.Combine(Path.GetDirectoryName(Directory.GetCurrentDirectory()), "ensaios");
+			openEnsaioDialog.InitialDirectory = Path.Combine(Path.GetDirectoryName(Directory.GetCurrentDirectory()), "ensaios");
 
-			if (saveEnsaioDialog.ShowDialog() == DialogResult.OK)
+			if (openEnsaioDialog.ShowDialog() == DialogResult.OK)
 			{
-				carregarArquivoXML(saveEnsaioDialog.FileName);
+				carregarArquivoXML(openEnsaioDialog.FileName);
 				
 				// Loading sets tracked controls, and their change events run controlChanged. The
 				// flag is therefore cleared after the load, not before it.
@@ -169,7 +169,7 @@ namespace editor
 			if (controlModificado)
 			{
 				DialogResult result = MessageBox.Show("Deseja salvar as modificações feitas?", "Salvar", MessageBoxButtons.YesNo);
-				if (result == System.Windows.Forms.DialogResult.Yes)
+				if (result == DialogResult.Yes)
 				{
 					if(String.IsNullOrEmpty(nomeArquivoEditado))
 					{
@@ -391,7 +391,7 @@ namespace editor
 			byte testador = Convert.ToByte(doc.SelectNodes("/configEnsaio/geral/testador")[0].InnerText);
 			ComboBox cBox;
 			// This must select the same box that salvaHGI7000IRXML used for this tester.
-			if (testador == 112)
+			if (testador == Testador.HP7100)
 				cBox = comboBoxOrdem2;
 			else
 				cBox = comboBoxOrdem4;
@@ -619,7 +619,7 @@ namespace editor
 			// Read only when TF is enabled. If TF is off, the value already in ensaio stays
 			// unchanged.
 			ensaio.configLGI2000TF.formaControle = Convert.ToInt16(doc.SelectNodes("/configEnsaio/ensaioTF/formaControle")[0].InnerText);
-			if (ensaio.configLGI2000TF.formaControle == 1) radioButtonTFCorrente.Checked = true;
+			if (ensaio.configLGI2000TF.formaControle == TFFormaControle.CORRENTE) radioButtonTFCorrente.Checked = true;
 			else radioButtonTFPotencia.Checked = true;
 
 			//aloca a quantidade de medidas de TF

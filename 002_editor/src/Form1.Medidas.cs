@@ -4,7 +4,6 @@ using System;
 
 
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using CONTROLADOR;
 
 namespace editor
@@ -210,10 +209,10 @@ namespace editor
             string tipo, r_max;
             foreach (ConfigMedidaIR medida in ensaio.configLGI2000IR.medidas)
             {
-                // Only 0 and 1 are checked; any other tipo value falls through to the third label.
-                if (medida.tipo == 0)
+                // Only F_N_PARA_GAB and F_N_PARA_PA are checked; any other tipo value falls through to the third label.
+                if (medida.tipo == IRTipo.F_N_PARA_GAB)
                     tipo = "Fase/Neutro para gabinete";
-                else if (medida.tipo == 1)
+                else if (medida.tipo == IRTipo.F_N_PARA_PA)
                     tipo = "Fase/Neutro para parte aplicada";
                 else
                     tipo = "Parte aplicadaF para gabinete";
@@ -236,7 +235,7 @@ namespace editor
             // Headers are switched before rows are added, and columns are addressed by fixed
             // position (4, 7, 8). Reordering the designer columns would put these headers on the
             // wrong fields.
-            if (ensaio.configLGI2000TF.formaControle == 1)
+            if (ensaio.configLGI2000TF.formaControle == TFFormaControle.CORRENTE)
             {
                 dataGridTF.Columns[8].HeaderText = "Corrente máxima (A)";
                 dataGridTF.Columns[7].HeaderText = "Corrente mínima (A)";
@@ -251,9 +250,9 @@ namespace editor
 
             foreach (ConfigMedidaTF medida in ensaio.configLGI2000TF.medidas)
         {
-            // The same columns hold i_min/i_max when formaControle is 1 and p_min/p_max otherwise.
+            // The same columns hold i_min/i_max when formaControle is CORRENTE and p_min/p_max otherwise.
             // Column 4 always shows limite_pi under either header.
-            if (ensaio.configLGI2000TF.formaControle == 1)
+            if (ensaio.configLGI2000TF.formaControle == TFFormaControle.CORRENTE)
                 dataGridTF.Rows.Add(indice++, medida.inicio, medida.tempo, medida.limite_v, medida.limite_pi, medida.v_min, medida.v_max, medida.i_min, medida.i_max, medida.instrucao);
             else
                 dataGridTF.Rows.Add(indice++, medida.inicio, medida.tempo, medida.limite_v, medida.limite_pi, medida.v_min, medida.v_max, medida.p_min, medida.p_max, medida.instrucao);
@@ -306,8 +305,8 @@ namespace editor
             // to 1, or the lookup throws.
             String[] aberturaFechamento = {"Aberta","Fechada"};
             String[] direcaoInversao = {"Direta","Invertida"};
-            String[] tipoMNT1 = { "T1", "Bdm1", "V110" };
-            String[] tipoMNT2 = { "T2", "Bdm2" };
+            String[] tipoDMT1 = { "T1", "Bdm1", "V110" };
+            String[] tipoDMT2 = { "T2", "Bdm2" };
 
             // The current cell and scroll position are captured before Rows.Clear, because
             // clearing the rows resets both.
@@ -364,8 +363,8 @@ namespace editor
                         aberturaFechamento[Convert.ToInt32(medida.S10)],
                         aberturaFechamento[Convert.ToInt32(medida.S12)],
                         aberturaFechamento[Convert.ToInt32(medida.S13)],
-                        tipoMNT1[medida.DMT1],
-                        tipoMNT2[medida.DMT2],
+                        tipoDMT1[medida.DMT1],
+                        tipoDMT2[medida.DMT2],
                         medida.tempo1,
                         medida.tempo2,
                         medida.CAmin,
@@ -386,8 +385,8 @@ namespace editor
                         aberturaFechamento[Convert.ToInt32(medida.S10)],
                         aberturaFechamento[Convert.ToInt32(medida.S12)],
                         aberturaFechamento[Convert.ToInt32(medida.S13)],
-                        tipoMNT1[medida.DMT1],
-                        tipoMNT2[medida.DMT2],
+                        tipoDMT1[medida.DMT1],
+                        tipoDMT2[medida.DMT2],
                         medida.tempo1,
                         medida.tempo2,
                         medida.CAmin,
@@ -414,16 +413,14 @@ namespace editor
             int indice = 1;
             dataGridHGI7000IR.Rows.Clear();
             string rmax;
-            int rmaxKm;
             foreach (ConfigMedidaHGI7000IR medida in ensaio.configHGI7000IR.medidas)
             {
-                // Values up to 5000000 are shown divided by 1000 using integer division; larger
+                // Values up to IR_RMAX_MAX are shown divided by 1000 using integer division; larger
                 // values show "Não há". For example, 2500000 shows 2500, and 1999 shows 1 because
                 // the remainder is dropped.
-                if (medida.r_max <= 5000000)
+                if (medida.r_max <= Constantes.IR_RMAX_MAX)
                 {
-                    rmaxKm = medida.r_max / 1000;
-                    rmax = rmaxKm.ToString();
+                    rmax = (medida.r_max / 1000).ToString();
                 }
                 else
                     rmax = "Não há";

@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using CONTROLADOR;
 
 
 
@@ -12,7 +12,7 @@ namespace editor
         #region Código - Escolha da forma de controle do LGI2000, Escolha das sequencias
 
         /// <summary>
-        /// Switching between power and current control (formaControle 0 or 1) resets every
+        /// Switching between power and current control (formaControle POTENCIA or CORRENTE) resets every
         /// functional-test measurement to the full ranges: current 0 to 10 and power 0 to 1000.
         /// Limits set under the other mode are discarded. In a radio group this runs for both the
         /// button being unchecked and the one being checked, so the reset happens twice with the
@@ -21,9 +21,9 @@ namespace editor
         private void radioButtonTFPotencia_Corrente_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonTFPotencia.Checked)
-                ensaio.configLGI2000TF.formaControle = 0;
+                ensaio.configLGI2000TF.formaControle = TFFormaControle.POTENCIA;
             else
-                ensaio.configLGI2000TF.formaControle = 1;
+                ensaio.configLGI2000TF.formaControle = TFFormaControle.CORRENTE;
 
             foreach (ConfigMedidaTF medidaTF in ensaio.configLGI2000TF.medidas)
             {
@@ -72,7 +72,7 @@ namespace editor
                 if (ensaio.configLGI2000GB.medidas.Count > 0)
                 {
                     if (MessageBox.Show("Eliminar as medidas de GB - Resistência de aterramento?", "Confirmar", MessageBoxButtons.YesNo,
-                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         ensaio.configLGI2000GB.medidas.Clear();
                         atualizaDataGridGB();
@@ -106,7 +106,7 @@ namespace editor
                 if (ensaio.configLGI2000LC.medidas.Count > 0)
                 {
                     if (MessageBox.Show("Eliminar as medidas de LC - Corrente de fuga?", "Confirmar", MessageBoxButtons.YesNo,
-                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         ensaio.configLGI2000LC.medidas.Clear();
                         atualizaDataGridLC();
@@ -137,7 +137,7 @@ namespace editor
                 if (ensaio.configLGI2000IR.medidas.Count > 0)
                 {
                     if (MessageBox.Show("Eliminar as medidas de IR - resistência de isolação?", "Confirmar", MessageBoxButtons.YesNo,
-                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         ensaio.configLGI2000IR.medidas.Clear();
                         atualizaDataGridIR();
@@ -170,7 +170,7 @@ namespace editor
                 if (ensaio.configLGI2000TF.medidas.Count > 0)
                 {
                     if (MessageBox.Show("Eliminar as medidas de TF - teste funcional?", "Confirmar", MessageBoxButtons.YesNo,
-                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         ensaio.configLGI2000TF.medidas.Clear();
                         atualizaDataGridTF();
@@ -199,8 +199,7 @@ namespace editor
         /// </summary>
         private void comboBoxOrdem_DropDown(object sender, EventArgs e)
         {
-            ComboBox c = (ComboBox)sender;
-            comboBoxOrdemIndexUltimo = c.SelectedIndex;
+            comboBoxOrdemIndexUltimo = ((ComboBox)sender).SelectedIndex;
         }
 
         /// <summary>
@@ -457,13 +456,12 @@ namespace editor
         private void buttonModeloExcel_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
-            string s1 = ".xlsx";
-            dlg.Filter = "Modelo Excel|*" + s1;
+            dlg.Filter = "Modelo Excel|*.xlsx";
             dlg.Title = "Carregar";
             // The dialog starts in the "modelos excel" folder beside the executable, and the
             // filter accepts only .xlsx files.
             dlg.InitialDirectory = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "modelos excel");
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Only the path is stored here; the file is not opened or validated.
                 textBoxModeloExcel.Text = dlg.FileName;
@@ -553,7 +551,7 @@ namespace editor
             // 2".
             DialogResult dr = MessageBox.Show("Clonar a medida " + (dataGridHGI7000LC.CurrentCell.RowIndex + 1).ToString() + " colocando-a a posição " + (dataGridHGI7000LC.CurrentCell.RowIndex + 2).ToString() + "?", "Clonar medida?", MessageBoxButtons.YesNo);
 
-            if (dr == System.Windows.Forms.DialogResult.Yes)
+            if (dr == DialogResult.Yes)
             {
                 // Copies the current measurement into a new object via Clonar and inserts it
                 // directly after the source, shifting later measurements down by one.

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
 using CONTROLADOR;
@@ -43,11 +42,11 @@ namespace editor {
 			// throws in Convert.ToInt16.
 			if (doc.SelectNodes("/configEnsaio/resultados/opcaoGravacao").Count > 0) {
 				int opcao = Convert.ToInt16(doc.SelectNodes("/configEnsaio/resultados/opcaoGravacao")[0].InnerText);
-				if (opcao == 1) this.radioButtonTXT.Checked = true;
-				else if (opcao == 2) this.radioButtonPDF.Checked = true;
-				else if (opcao == 3) this.radioButtonCSV.Checked = true;
-				else if (opcao == 4) this.radioButtonTXTUnico.Checked = true;
-				else if (opcao == 5) this.radioButtonCSVUnico.Checked = true;
+				if (opcao == TipoOpcaoGravacao.TXT_ID) this.radioButtonTXT.Checked = true;
+				else if (opcao == TipoOpcaoGravacao.PDF_ID) this.radioButtonPDF.Checked = true;
+				else if (opcao == TipoOpcaoGravacao.CSV_ID) this.radioButtonCSV.Checked = true;
+				else if (opcao == TipoOpcaoGravacao.TXT_UNICO) this.radioButtonTXTUnico.Checked = true;
+				else if (opcao == TipoOpcaoGravacao.CSV_UNICO) this.radioButtonCSVUnico.Checked = true;
 				else this.radioButtonExcel.Checked = true;
 			}
 			// arquivoResultados, diretorioResultados, pdfMostraConfig and pdfMostraInstru are read

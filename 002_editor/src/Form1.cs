@@ -1,11 +1,8 @@
 #region Using Directives
 
 using System;
-using System.ComponentModel;
-using System.IO.Ports;
 using System.Windows.Forms;
 
-using System.IO;
 using System.Xml;
 using CONTROLADOR;
 
@@ -313,25 +310,24 @@ namespace editor
 
                 //testador
                 Byte testador = Convert.ToByte(doc.SelectNodes("/configEnsaio/geral/testador")[0].InnerText);
-                // The testador element holds the decimal character code, not the letter: HGI7000
-                // is saved as "104", the code of 'h', which Convert.ToByte on the line above
-                // parses back. Text that is not a number from 0 to 255 throws and aborts the load.
-                // Any code not listed here falls through to LGI3000, including the '6' that
-                // salvaEnsaioXML writes for it.
-                if (testador == (Byte)'h') radioButtonTestadorHGI7000.Checked = true;
-                else if (testador == (Byte)'p') radioButtonTestadorHP7100.Checked = true;
-                else if (testador == (Byte)'g') radioButtonTestadorGBT7200.Checked = true;
-                else if (testador == (Byte)'l') radioButtonTestadorLCT7300.Checked = true;
-                else if (testador == (Byte)'3') radioButtonTestadorHG371.Checked = true;
-                else if (testador == (Byte)'t') radioButtonTestadorHG371TF371.Checked = true;
-                else if (testador == (Byte)'i') radioButtonTestadorLGI2000.Checked = true;
-                else if (testador == (Byte)'8') radioButtonTestadorHGF148.Checked = true;
+                // The testador element holds the decimal tester code: HGI7000 is saved as "104",
+                // which Convert.ToByte on the line above parses back. Text that is not a number
+                // from 0 to 255 throws and aborts the load. Any code not listed here falls through
+                // to LGI3000, including the code that salvaEnsaioXML writes for it.
+                if (testador == Testador.HGI7000) radioButtonTestadorHGI7000.Checked = true;
+                else if (testador == Testador.HP7100) radioButtonTestadorHP7100.Checked = true;
+                else if (testador == Testador.GBT7200) radioButtonTestadorGBT7200.Checked = true;
+                else if (testador == Testador.LCT7300) radioButtonTestadorLCT7300.Checked = true;
+                else if (testador == Testador.HG371) radioButtonTestadorHG371.Checked = true;
+                else if (testador == Testador.HG371TF371) radioButtonTestadorHG371TF371.Checked = true;
+                else if (testador == Testador.LGI2000) radioButtonTestadorLGI2000.Checked = true;
+                else if (testador == Testador.HGF148) radioButtonTestadorHGF148.Checked = true;
                 else radioButtonTestadorLGI3000.Checked = true;
 
                 // hgiIR is read only for HP7100 and HGI7000. It must be set before the branches
                 // below, which test checkBoxModuloIR.Checked to decide whether to read the IR
                 // section. For other testers the checkbox keeps its current state.
-                if (testador == (Byte)'p' || testador == (Byte)'h')
+                if (testador == Testador.HP7100 || testador == Testador.HGI7000)
                     checkBoxModuloIR.Checked = Utils.XMLextraiBool(doc, "/configEnsaio/geral/hgiIR", 0, false);
 
                 //tipo
@@ -355,9 +351,9 @@ namespace editor
                 //resultados
                 carregaResultadosXML(doc);
                 
-                // Only LGI2000 ('i') and LGI3000 ('6') files are read for PA type, protection
+                // Only LGI2000 and LGI3000 files are read for PA type, protection
                 // class and network, although every save writes all three elements.
-                if (testador == (Byte)'i' || testador == (Byte)'6')
+                if (testador == Testador.LGI2000 || testador == Testador.LGI3000)
                 {
                     //tipo de PA
                     String tipo = doc.SelectNodes("/configEnsaio/geral/tipoPA")[0].InnerText;
@@ -383,7 +379,7 @@ namespace editor
                 }
 
                 //configuracoes para HGI7000
-                if (testador == (Byte)'h')
+                if (testador == Testador.HGI7000)
                 {
                     // HGI7000 files carry HP, GB and LC sections. HP7100, GBT7200 and LCT7300
                     // below read a subset of the same sections through the same HGI7000 readers,
@@ -406,7 +402,7 @@ namespace editor
                     }
                 }
                 //configuracoes para HP7100
-                else if (testador == (Byte)'p')
+                else if (testador == Testador.HP7100)
                 {
                     // HP7100 uses only the HP section and, when the module is on, the IR section.
                     carregaHGI7000HPXML(doc);
@@ -419,19 +415,19 @@ namespace editor
                     }
                 }
                 //configuracoes para GBT7200
-                else if (testador == (Byte)'g')
+                else if (testador == Testador.GBT7200)
                 {
                     carregaHGI7000GBXML(doc);
                     atualizaDataGridHGI7000GB();
                 }
                 //configuracoes para LCT7300
-                else if (testador == (Byte)'l')
+                else if (testador == Testador.LCT7300)
                 {
                     carregaHGI7000LCXML(doc);
                     atualizaDataGridHGI7000LC();
                 }
                 //configuracoes para HG371
-                else if (testador == (Byte)'3')
+                else if (testador == Testador.HG371)
                 {
                     // HG371 has no TF section, unlike the branch below.
                     carregaHG371HPXML(doc);
@@ -441,7 +437,7 @@ namespace editor
                     atualizaDataGridHG371GB();
                 }
                 //configuracoes para HG371TF371
-                else if (testador == (Byte)'t' || testador == (Byte)'8')
+                else if (testador == Testador.HG371TF371 || testador == Testador.HGF148)
                 {
                     // HGF148 ('8') loads exactly like HG371TF371, with HP, GB and TF sections;
                     // only the testador code tells the two apart.
@@ -485,8 +481,8 @@ namespace editor
 
         /// <summary>
         /// Writes the whole form to one XML file: the geral block, then the sections of the
-        /// selected tester, then the result options. The tester is stored as the decimal code of a
-        /// character, for example 'h' becomes "104". When no listed tester button is checked, '6'
+        /// selected tester, then the result options. The tester is stored as its decimal code, for
+        /// example HGI7000 becomes "104". When no listed tester button is checked, LGI3000's code
         /// is written, the code that carregarArquivoXML maps to LGI3000. XmlWriter is forward-only,
         /// so the order of the calls below is the order of elements in the file. Loading does not
         /// depend on that order.
@@ -508,15 +504,15 @@ namespace editor
                     writer.WriteStartElement("geral");
 
                     //tipo do testador
-                    if(radioButtonTestadorHGI7000.Checked) writer.WriteElementString("testador", ((Byte)'h').ToString());
-                    else if(radioButtonTestadorHP7100.Checked) writer.WriteElementString("testador", ((Byte)'p').ToString());
-                    else if(radioButtonTestadorGBT7200.Checked) writer.WriteElementString("testador", ((Byte)'g').ToString());
-                    else if(radioButtonTestadorLCT7300.Checked) writer.WriteElementString("testador", ((Byte)'l').ToString());
-                    else if(radioButtonTestadorHG371.Checked) writer.WriteElementString("testador", ((Byte)'3').ToString());
-                    else if(radioButtonTestadorHG371TF371.Checked) writer.WriteElementString("testador", ((Byte)'t').ToString());
-                    else if(radioButtonTestadorHGF148.Checked) writer.WriteElementString("testador", ((Byte)'8').ToString());
-                    else if(radioButtonTestadorLGI2000.Checked) writer.WriteElementString("testador", ((Byte)'i').ToString());
-                    else writer.WriteElementString("testador", ((Byte)'6').ToString());
+                    if(radioButtonTestadorHGI7000.Checked) writer.WriteElementString("testador", Testador.HGI7000.ToString());
+                    else if(radioButtonTestadorHP7100.Checked) writer.WriteElementString("testador", Testador.HP7100.ToString());
+                    else if(radioButtonTestadorGBT7200.Checked) writer.WriteElementString("testador", Testador.GBT7200.ToString());
+                    else if(radioButtonTestadorLCT7300.Checked) writer.WriteElementString("testador", Testador.LCT7300.ToString());
+                    else if(radioButtonTestadorHG371.Checked) writer.WriteElementString("testador", Testador.HG371.ToString());
+                    else if(radioButtonTestadorHG371TF371.Checked) writer.WriteElementString("testador", Testador.HG371TF371.ToString());
+                    else if(radioButtonTestadorHGF148.Checked) writer.WriteElementString("testador", Testador.HGF148.ToString());
+                    else if(radioButtonTestadorLGI2000.Checked) writer.WriteElementString("testador", Testador.LGI2000.ToString());
+                    else writer.WriteElementString("testador", Testador.LGI3000.ToString());
 
                     //modulo de isolacao - HGI7000 / HP7100
                     writer.WriteElementString("hgiIR", checkBoxModuloIR.Checked.ToString());
