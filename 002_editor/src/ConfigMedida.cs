@@ -42,9 +42,9 @@ namespace editor
             w.WriteElementString("observacao", observacao);
         }
 
-        public void preencheControles(ControlInstrucaoImagemObs c, CheckBox inicioAuto, bool scanner)
+        public void preencheControles(ControlInstrucaoImagemObs c, CheckBox inicioAuto, bool usaScanner)
         {
-            // scanner (uso do scanner no ensaio): as chaves só são editadas no diálogo IR do HGI7000
+            // usaScanner (uso do scanner no ensaio): as chaves só são editadas no diálogo IR do HGI7000
             inicioAuto.Checked = inicio;
             c.textBoxInstrucao.Text = instrucao;
             c.textBoxImagem.Text = imagem;

@@ -1,3 +1,5 @@
+using CONTROLADOR;
+
 namespace editor
 {
     public class ConfigMedidaIR : ConfigMedida
@@ -9,7 +11,7 @@ namespace editor
 
         public ConfigMedidaIR()
         {
-            tipo = 0;
+            tipo = IRTipo.F_N_PARA_GAB;
             tempo = 5;
             r_max = 100000001;
             r_min = 10000000;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CONTROLADOR;
 
 namespace editor {
     public partial class FormHGI7000Assistente : Form {
@@ -52,7 +53,7 @@ namespace editor {
             } else {
                 form1.comboBoxOrdem2.SelectedIndex = 0; //gabinete terra antes de HP
             }
-            form1.comboBoxOrdem3.SelectedIndex = (byte)(form1.comboBoxOrdem2.SelectedIndex + 1);
+            form1.comboBoxOrdem3.SelectedIndex = form1.comboBoxOrdem2.SelectedIndex + 1;
 
             //primeiro LC
             if (radioButtonClasseI.Checked) {
@@ -104,8 +105,8 @@ namespace editor {
                 //adiciona medidas para gabinetes nao aterrados
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = false;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = true;
                 configLC.S5 = false;
                 configLC.S7 = true;
@@ -119,8 +120,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = true;
                 configLC.S5 = true;
                 configLC.S7 = true;
@@ -131,8 +132,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = false;
                 configLC.S5 = true;
                 configLC.S7 = true;
@@ -143,8 +144,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = false;
                 configLC.S5 = false;
                 configLC.S7 = true;
@@ -156,8 +157,8 @@ namespace editor {
                 if (radioButtonClasseI.Checked) {//adiciona testes em gabinetes nao aterrados com o aterramento aberto para partes do tipo classe I
                     configLC = new ConfigMedidaHGI7000LC();
                     configLC.inicio = true;
-                    configLC.DMT1 = 0;
-                    configLC.DMT2 = 1;
+                    configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                    configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                     configLC.S1 = true;
                     configLC.S5 = false;
                     configLC.S7 = false;
@@ -168,8 +169,8 @@ namespace editor {
 
                     configLC = new ConfigMedidaHGI7000LC();
                     configLC.inicio = true;
-                    configLC.DMT1 = 0;
-                    configLC.DMT2 = 1;
+                    configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                    configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                     configLC.S1 = true;
                     configLC.S5 = true;
                     configLC.S7 = false;
@@ -184,8 +185,8 @@ namespace editor {
                 //adiciona medidas para partes aplicadas
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = false;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = true;
                 configLC.S5 = false;
                 configLC.S7 = true;
@@ -202,8 +203,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = true;
                 configLC.S5 = true;
                 configLC.S7 = true;
@@ -215,8 +216,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = false;
                 configLC.S5 = true;
                 configLC.S7 = true;
@@ -228,8 +229,8 @@ namespace editor {
 
                 configLC = new ConfigMedidaHGI7000LC();
                 configLC.inicio = true;
-                configLC.DMT1 = 0;
-                configLC.DMT2 = 1;
+                configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                 configLC.S1 = false;
                 configLC.S5 = false;
                 configLC.S7 = true;
@@ -244,8 +245,8 @@ namespace editor {
                 if (radioButtonClasseI.Checked) {//adiciona testes em gabinetes nao aterrados com o aterramento aberto para partes do tipo classe I
                     configLC = new ConfigMedidaHGI7000LC();
                     configLC.inicio = true;
-                    configLC.DMT1 = 0;
-                    configLC.DMT2 = 1;
+                    configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                    configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                     configLC.S1 = true;
                     configLC.S5 = false;
                     configLC.S7 = false;
@@ -257,8 +258,8 @@ namespace editor {
 
                     configLC = new ConfigMedidaHGI7000LC();
                     configLC.inicio = true;
-                    configLC.DMT1 = 0;
-                    configLC.DMT2 = 1;
+                    configLC.DMT1 = Definicoes.LC_DMT1.T1;
+                    configLC.DMT2 = Definicoes.LC_DMT2.BDM2;
                     configLC.S1 = true;
                     configLC.S5 = true;
                     configLC.S7 = false;
@@ -271,7 +272,7 @@ namespace editor {
             }
 
             //por ultimo HP
-            form1.comboBoxOrdem1.SelectedIndex = (byte)(form1.comboBoxOrdem3.SelectedIndex + 1); //HP sempre por ultimo
+            form1.comboBoxOrdem1.SelectedIndex = form1.comboBoxOrdem3.SelectedIndex + 1; //HP sempre por ultimo
             if (radioButtonClasseI.Checked) {
                 //primeiro medidas para gabinete aterrado
                 configHP = new ConfigMedidaHGI7000HP();

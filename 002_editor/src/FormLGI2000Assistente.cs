@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using CONTROLADOR;
 
 namespace editor
 {
@@ -60,7 +61,7 @@ namespace editor
                 form1.comboBoxOrdem1.SelectedIndex = 0;
             }
 
-            form1.comboBoxOrdem2.SelectedIndex = (byte)(form1.comboBoxOrdem1.SelectedIndex + 1);
+            form1.comboBoxOrdem2.SelectedIndex = form1.comboBoxOrdem1.SelectedIndex + 1;
 
             // This option can only be checked when the main form targets the LGI3000, because the
             // constructor is the only place it is enabled.
@@ -71,8 +72,8 @@ namespace editor
                     ConfigMedidaLC medidaLC1 = new ConfigMedidaLC();
                     medidaLC1.inicio = true;
                     medidaLC1.instrucao = "";
-                    medidaLC1.metodo = 4;
-                    medidaLC1.local = 2;
+                    medidaLC1.metodo = LCMetodo.NLTD;
+                    medidaLC1.local = LCLocal.TERRA;
                     medidaLC1.i_min = 0;
                     medidaLC1.i_max = 5000;
                     form1.ensaio.configLGI2000LC.medidas.Add(medidaLC1);
@@ -80,8 +81,8 @@ namespace editor
                     ConfigMedidaLC medidaLC2 = new ConfigMedidaLC();
                     medidaLC2.inicio = true;
                     medidaLC2.instrucao = "";
-                    medidaLC2.metodo = 2;
-                    medidaLC2.local = 2;
+                    medidaLC2.metodo = LCMetodo.NDTD;
+                    medidaLC2.local = LCLocal.TERRA;
                     medidaLC2.i_min = 0;
                     medidaLC2.i_max = 5000;
                     form1.ensaio.configLGI2000LC.medidas.Add(medidaLC2);
@@ -90,8 +91,8 @@ namespace editor
                 ConfigMedidaLC medidaLC3 = new ConfigMedidaLC();
                 medidaLC3.inicio = true;
                 medidaLC3.instrucao = "";
-                medidaLC3.metodo = 5;
-                medidaLC3.local = 3;
+                medidaLC3.metodo = LCMetodo.NLTL;
+                medidaLC3.local = LCLocal.TOQUE;
                 medidaLC3.i_min = 0;
                 medidaLC3.i_max = 100;
                 form1.ensaio.configLGI2000LC.medidas.Add(medidaLC3);
@@ -99,8 +100,8 @@ namespace editor
                 ConfigMedidaLC medidaLC4 = new ConfigMedidaLC();
                 medidaLC4.inicio = true;
                 medidaLC4.instrucao = "";
-                medidaLC4.metodo = 3;
-                medidaLC4.local = 3;
+                medidaLC4.metodo = LCMetodo.NDTL;
+                medidaLC4.local = LCLocal.TOQUE;
                 medidaLC4.i_min = 0;
                 medidaLC4.i_max = 500;
                 form1.ensaio.configLGI2000LC.medidas.Add(medidaLC4);
@@ -112,8 +113,8 @@ namespace editor
                     ConfigMedidaLC medidaLC5 = new ConfigMedidaLC();
                     medidaLC5.inicio = true;
                     medidaLC5.instrucao = "";
-                    medidaLC5.metodo = 4;
-                    medidaLC5.local = 3;
+                    medidaLC5.metodo = LCMetodo.NLTD;
+                    medidaLC5.local = LCLocal.TOQUE;
                     medidaLC5.i_min = 0;
                     medidaLC5.i_max = 500;
                     form1.ensaio.configLGI2000LC.medidas.Add(medidaLC5);
@@ -133,8 +134,8 @@ namespace editor
                 ConfigMedidaLC medidaLC6 = new ConfigMedidaLC();
                 medidaLC6.inicio = true;
                 medidaLC6.instrucao = "";
-                medidaLC6.metodo = 5;
-                medidaLC6.local = 4;
+                medidaLC6.metodo = LCMetodo.NLTL;
+                medidaLC6.local = LCLocal.PACIENTE;
                 medidaLC6.i_min = 0;
                 medidaLC6.i_max = corrDif1;
                 form1.ensaio.configLGI2000LC.medidas.Add(medidaLC6);
@@ -142,8 +143,8 @@ namespace editor
                 ConfigMedidaLC medidaLC7 = new ConfigMedidaLC();
                 medidaLC7.inicio = true;
                 medidaLC7.instrucao = "";
-                medidaLC7.metodo = 3;
-                medidaLC7.local = 4;
+                medidaLC7.metodo = LCMetodo.NDTL;
+                medidaLC7.local = LCLocal.PACIENTE;
                 medidaLC7.i_min = 0;
                 medidaLC7.i_max = corrDif2;
                 form1.ensaio.configLGI2000LC.medidas.Add(medidaLC7);
@@ -153,8 +154,8 @@ namespace editor
                     ConfigMedidaLC medidaLC8 = new ConfigMedidaLC();
                     medidaLC8.inicio = true;
                     medidaLC8.instrucao = "";
-                    medidaLC8.metodo = 4;
-                    medidaLC8.local = 4;
+                    medidaLC8.metodo = LCMetodo.NLTD;
+                    medidaLC8.local = LCLocal.PACIENTE;
                     medidaLC8.i_min = 0;
                     medidaLC8.i_max = corrDif2;
                     form1.ensaio.configLGI2000LC.medidas.Add(medidaLC8);
@@ -166,12 +167,12 @@ namespace editor
                 medidaLC1.inicio = true;
                 medidaLC1.instrucao = "";
                 if (radioButtonLCDireto.Checked)
-                    medidaLC1.metodo = 0;
+                    medidaLC1.metodo = LCMetodo.DIRETO;
                 else
-                    medidaLC1.metodo = 1;
-                medidaLC1.local = 0;
+                    medidaLC1.metodo = LCMetodo.ALTERNATIVO;
+                medidaLC1.local = LCLocal.EQUIPAMENTO;
                 medidaLC1.i_min = 0;
-                if (medidaLC1.metodo == 0)
+                if (medidaLC1.metodo == LCMetodo.DIRETO)
                 {
                     if (radioButtonClasseI.Checked)
                         medidaLC1.i_max = 500;
@@ -195,10 +196,10 @@ namespace editor
                     medidaLC2.inicio = true;
                     medidaLC2.instrucao = "";
                     if (radioButtonLCDireto.Checked)
-                        medidaLC2.metodo = 0;
+                        medidaLC2.metodo = LCMetodo.DIRETO;
                     else
-                        medidaLC2.metodo = 1;
-                    medidaLC2.local = 1;
+                        medidaLC2.metodo = LCMetodo.ALTERNATIVO;
+                    medidaLC2.local = LCLocal.PARTE_APLICADA;
                     medidaLC2.i_min = 0;
                     if (radioButtonPABF.Checked)
                         medidaLC2.i_max = 5000;
@@ -211,7 +212,7 @@ namespace editor
 
             if (radioButtonIRReealiza.Checked)
             {
-                form1.comboBoxOrdem3.SelectedIndex = (byte)(form1.comboBoxOrdem2.SelectedIndex + 1);
+                form1.comboBoxOrdem3.SelectedIndex = form1.comboBoxOrdem2.SelectedIndex + 1;
 
                 ConfigMedidaIR medidaIR = new ConfigMedidaIR();
                 medidaIR.inicio = true;
@@ -219,7 +220,7 @@ namespace editor
                 medidaIR.r_max = 100000001;
                 medidaIR.r_min = 10000000;
                 medidaIR.tempo = 5;
-                medidaIR.tipo = 0;
+                medidaIR.tipo = IRTipo.F_N_PARA_GAB;
                 form1.ensaio.configLGI2000IR.medidas.Add(medidaIR);
 
                 medidaIR = new ConfigMedidaIR();
@@ -228,7 +229,7 @@ namespace editor
                 medidaIR.r_max = 100000001;
                 medidaIR.r_min = 10000000;
                 medidaIR.tempo = 5;
-                medidaIR.tipo = 1;
+                medidaIR.tipo = IRTipo.F_N_PARA_PA;
                 form1.ensaio.configLGI2000IR.medidas.Add(medidaIR);
 
                 // The tipo 2 insulation measurement is left out for type B applied parts, the same
@@ -241,7 +242,7 @@ namespace editor
                     medidaIR.r_max = 100000001;
                     medidaIR.r_min = 10000000;
                     medidaIR.tempo = 5;
-                    medidaIR.tipo = 2;
+                    medidaIR.tipo = IRTipo.PAF_PARA_GAB;
                     form1.ensaio.configLGI2000IR.medidas.Add(medidaIR);
                 }
             }
@@ -253,27 +254,27 @@ namespace editor
             if (!radioButtonTFNaoRealiza.Checked)
             {
                 if (radioButtonIRReealiza.Checked)
-                    form1.comboBoxOrdem4.SelectedIndex = (byte)(form1.comboBoxOrdem3.SelectedIndex + 1);
+                    form1.comboBoxOrdem4.SelectedIndex = form1.comboBoxOrdem3.SelectedIndex + 1;
                 else
-                    form1.comboBoxOrdem4.SelectedIndex = (byte)(form1.comboBoxOrdem2.SelectedIndex + 1);
+                    form1.comboBoxOrdem4.SelectedIndex = form1.comboBoxOrdem2.SelectedIndex + 1;
 
                 ConfigMedidaTF medidaTF = new ConfigMedidaTF();
                 medidaTF.inicio = true;
                 medidaTF.instrucao = "";
                 medidaTF.tempo = 10;
 
-                double dbl;
+                double limite;
                 // Limits are ±20% of the nominal voltage, truncated to int and capped at 400. With
                 // the default of 220 V this gives v_max 264 and v_min 176.
-                dbl = (double)numericUpDownTFTensao.Value * 1.2;
-                if (dbl < 400)
-                    medidaTF.v_max = (int)dbl;
+                limite = (double)numericUpDownTFTensao.Value * 1.2;
+                if (limite < 400)
+                    medidaTF.v_max = (int)limite;
                 else
                     medidaTF.v_max = 400;
 
-                dbl = (double)numericUpDownTFTensao.Value * 0.8;
-                if (dbl < 400)
-                    medidaTF.v_min = (int)dbl;
+                limite = (double)numericUpDownTFTensao.Value * 0.8;
+                if (limite < 400)
+                    medidaTF.v_min = (int)limite;
                 else
                     medidaTF.v_min = 400;
 
@@ -282,15 +283,15 @@ namespace editor
                     // With the default of 1000 mA this gives i_max 1200 and i_min 800. The 10000
                     // cap is the same as the current spinner's maximum, so above 8333 mA only
                     // i_max saturates.
-                    dbl = (double)numericUpDownTFPI.Value * 1.2;
-                    if (dbl < 10000)
-                        medidaTF.i_max = (int)dbl;
+                    limite = (double)numericUpDownTFPI.Value * 1.2;
+                    if (limite < 10000)
+                        medidaTF.i_max = (int)limite;
                     else
                         medidaTF.i_max = 10000;
 
-                    dbl = (double)numericUpDownTFPI.Value * 0.8;
-                    if (dbl < 10000)
-                        medidaTF.i_min = (int)dbl;
+                    limite = (double)numericUpDownTFPI.Value * 0.8;
+                    if (limite < 10000)
+                        medidaTF.i_min = (int)limite;
                     else
                         medidaTF.i_min = 10000;
                 }
@@ -298,15 +299,15 @@ namespace editor
                 {
                     // Same ±20% rule for power, capped at 4000, which is the spinner's maximum in
                     // power mode.
-                    dbl = (double)numericUpDownTFPI.Value * 1.2;
-                    if (dbl < 4000)
-                        medidaTF.p_max = (int)dbl;
+                    limite = (double)numericUpDownTFPI.Value * 1.2;
+                    if (limite < 4000)
+                        medidaTF.p_max = (int)limite;
                     else
                         medidaTF.p_max = 4000;
 
-                    dbl = (double)numericUpDownTFPI.Value * 0.8;
-                    if (dbl < 4000)
-                        medidaTF.p_min = (int)dbl;
+                    limite = (double)numericUpDownTFPI.Value * 0.8;
+                    if (limite < 4000)
+                        medidaTF.p_min = (int)limite;
                     else
                         medidaTF.p_min = 4000;
                 }

@@ -6,8 +6,6 @@ namespace editor
 	public class FormMedidaHGI7000HP : System.Windows.Forms.Form
 	{
 
-		#region Código gerado pelo Windows Form Designer
-
 		private System.ComponentModel.IContainer components = null;
 
         public FormMedidaHGI7000HP(Form1 _form1, int medidaIndex, bool _nova)
@@ -19,13 +17,12 @@ namespace editor
             this.AcceptButton = this.buttonOK;
             if (nova) medida = new ConfigMedidaHGI7000HP();
             else medida = form1.ensaio.configHGI7000HP.medidas[index];
-            numericUpDownTempo.Value = (decimal)medida.tempo;
-            numericUpDownTensao.Value = (decimal)medida.v;
-            numericUpDownTensaoI.Value = (decimal)medida.vI;
-            numericUpDownTensaoF.Value = (decimal)medida.vF;
-            numericUpDownTempo.Value = (decimal)medida.tempo;
-            numericUpDownTempoS.Value = (decimal)medida.tempoS;
-            numericUpDownTempoD.Value = (decimal)medida.tempoD;
+            numericUpDownTempo.Value = medida.tempo;
+            numericUpDownTensao.Value = medida.v;
+            numericUpDownTensaoI.Value = medida.vI;
+            numericUpDownTensaoF.Value = medida.vF;
+            numericUpDownTempoS.Value = medida.tempoS;
+            numericUpDownTempoD.Value = medida.tempoD;
             numericUpDownImax.Value = medida.imax;
             numericUpDownImin.Value = medida.imin;
 
@@ -480,8 +477,6 @@ namespace editor
         private System.Windows.Forms.ComboBox comboBoxFreq;
         private System.Windows.Forms.Label label10;
         private ControlInstrucaoImagemObs controlInstrucaoImagemObs1;
-
-        #endregion
 
         private void buttonOK_Click(object sender, EventArgs e)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CONTROLADOR;
 
 namespace editor
 {
@@ -41,25 +42,25 @@ namespace editor
                 radioButtonPacienteV110.Enabled = false;
             }
 
-            radioButtonDireto.Checked = (medida.metodo == 0);
-            radioButtonAlternativo.Checked = (medida.metodo == 1);
-            radioButtonNTL.Checked = (medida.metodo == 5);
-            radioButtonNLTD.Checked = (medida.metodo == 4);
-            radioButtonNDTL.Checked = (medida.metodo == 3);
-            radioButtonNTD.Checked = (medida.metodo == 2);
-            radioButtonEquipamento.Checked = (medida.local == 0);
-            radioButtonParteAplicada.Checked = (medida.local == 1);
-            radioButtonTerra.Checked = (medida.local == 2);
-            radioButtonToque.Checked = (medida.local == 3);
-            radioButtonPaciente.Checked = (medida.local == 4);
-            radioButtonAuxiliar.Checked = (medida.local == 5);
-            radioButtonPacienteV110.Checked = (medida.local == 6);
+            radioButtonDireto.Checked = (medida.metodo == LCMetodo.DIRETO);
+            radioButtonAlternativo.Checked = (medida.metodo == LCMetodo.ALTERNATIVO);
+            radioButtonNTL.Checked = (medida.metodo == LCMetodo.NLTL);
+            radioButtonNLTD.Checked = (medida.metodo == LCMetodo.NLTD);
+            radioButtonNDTL.Checked = (medida.metodo == LCMetodo.NDTL);
+            radioButtonNTD.Checked = (medida.metodo == LCMetodo.NDTD);
+            radioButtonEquipamento.Checked = (medida.local == LCLocal.EQUIPAMENTO);
+            radioButtonParteAplicada.Checked = (medida.local == LCLocal.PARTE_APLICADA);
+            radioButtonTerra.Checked = (medida.local == LCLocal.TERRA);
+            radioButtonToque.Checked = (medida.local == LCLocal.TOQUE);
+            radioButtonPaciente.Checked = (medida.local == LCLocal.PACIENTE);
+            radioButtonAuxiliar.Checked = (medida.local == LCLocal.AUXILIAR);
+            radioButtonPacienteV110.Checked = (medida.local == LCLocal.PACIENTEV110);
             // Each stored value must lie within its control's range or the Value setter throws.
             // The ranges are Tempo1 from 1, Tempo2 from 2, Imax 10 to 5000 and Imin 0 to 4999.
-            numericUpDownTempo1.Value = (decimal)medida.tempo1;
-            numericUpDownTempo2.Value = (decimal)medida.tempo2;
-            numericUpDownImax.Value = (decimal)medida.i_max;
-            numericUpDownImin.Value = (decimal)medida.i_min;
+            numericUpDownTempo1.Value = medida.tempo1;
+            numericUpDownTempo2.Value = medida.tempo2;
+            numericUpDownImax.Value = medida.i_max;
+            numericUpDownImin.Value = medida.i_min;
             medida.preencheControles(controlInstrucaoImagemObs1, checkBoxInicioAuto, form1.checkBoxScanner.Checked);
 
             if( nova )
@@ -77,35 +78,35 @@ namespace editor
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // If no method button is checked, the method falls through to 2, and likewise the
-            // point falls through to 6.
+            // If no method button is checked, the method falls through to NDTD, and likewise the
+            // point falls through to PACIENTEV110.
             if (radioButtonDireto.Checked)
-                medida.metodo = 0;
+                medida.metodo = LCMetodo.DIRETO;
             else if (radioButtonAlternativo.Checked)
-                medida.metodo = 1;
+                medida.metodo = LCMetodo.ALTERNATIVO;
             else if (radioButtonNTL.Checked)
-                medida.metodo = 5;
+                medida.metodo = LCMetodo.NLTL;
             else if (radioButtonNLTD.Checked)
-                medida.metodo = 4;
+                medida.metodo = LCMetodo.NLTD;
             else if (radioButtonNDTL.Checked)
-                medida.metodo = 3;
+                medida.metodo = LCMetodo.NDTL;
             else
-                medida.metodo = 2;
+                medida.metodo = LCMetodo.NDTD;
 
             if (radioButtonEquipamento.Checked)
-                medida.local = 0;
+                medida.local = LCLocal.EQUIPAMENTO;
             else if (radioButtonParteAplicada.Checked)
-                medida.local = 1;
+                medida.local = LCLocal.PARTE_APLICADA;
             else if (radioButtonTerra.Checked)
-                medida.local = 2;
+                medida.local = LCLocal.TERRA;
             else if (radioButtonToque.Checked)
-                medida.local = 3;
+                medida.local = LCLocal.TOQUE;
             else if (radioButtonPaciente.Checked)
-                medida.local = 4;
+                medida.local = LCLocal.PACIENTE;
             else if (radioButtonAuxiliar.Checked)
-                medida.local = 5;
+                medida.local = LCLocal.AUXILIAR;
             else
-                medida.local = 6;
+                medida.local = LCLocal.PACIENTEV110;
 
             medida.tempo1 = (int)numericUpDownTempo1.Value;
             medida.tempo2 = (int)numericUpDownTempo2.Value;

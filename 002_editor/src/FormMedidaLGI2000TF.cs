@@ -33,7 +33,7 @@ namespace lginorm2000
         public FormMedidaLGI2000TF(Form1 _form1, int medidaIndex, bool _nova)
         {
             form1 = _form1;
-            corrente = (form1.ensaio.configLGI2000TF.formaControle == 1);
+            corrente = (form1.ensaio.configLGI2000TF.formaControle == CONTROLADOR.TFFormaControle.CORRENTE);
             InitializeComponent();
             index = medidaIndex;
             nova = _nova;
