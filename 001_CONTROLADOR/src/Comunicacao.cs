@@ -1,6 +1,5 @@
 using Serilog;
 using System;
-using System.Management;
 using System.Text;
 using System.Threading;
 

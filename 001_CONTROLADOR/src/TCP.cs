@@ -1,7 +1,5 @@
-using Serilog.Core;
 using System;
 using System.Diagnostics;
-using System.Management;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;

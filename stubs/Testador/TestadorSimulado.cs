@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 // Substituto do aparelho testador (não há testador nestas máquinas): responde aos pacotes de 64
-// bytes como o CONTROLADOR os usa (../shared/PROTOCOL.md).
+// bytes como o CONTROLADOR os usa (Comunicacao.cs).
 // Variáveis de ambiente: TESTADOR_MODELO (código do modelo, padrão 104 = HGI7000),
 // TESTADOR_FIRMWARE (três dígitos, padrão 137), TESTADOR_REGISTROS (pasta dos resultados gravados:
 // um arquivo por resultado, com os bytes crus no layout do modelo que Resultado.cs decodifica;
