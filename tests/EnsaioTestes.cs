@@ -274,13 +274,18 @@ namespace Testes
         {
             using (PastaTemporaria pasta = new PastaTemporaria())
             {
-                // copia o .parcial enquanto os dados finais são pedidos (etapa da ordem 4 concluída)
-                roda(pasta, plano(Testador.HGI7000, secao("GB", 4, "", GB)), f =>
+                // copia o .parcial quando a duração média é escrita (etapa da ordem 4 concluída, relatório ainda
+                // não gravado), na thread de testes enquanto a do ensaio espera o Invoke. Sem os dados finais:
+                // o FormFinal abre na thread do ensaio e a caixa de texto dele disputa com a thread de testes o
+                // caret único do driver X11 do Mono (XplatUIX11.Caret), o que derruba o processo (SIGSEGV em XDrawLine).
+                bool ligado = false;
+                roda(pasta, plano(Testador.HGI7000, secao("GB", 4, "", GB)), null, form =>
                 {
-                    if (f is FormFinal)
+                    if (ligado) return;
+                    ligado = true;
+                    form.textBoxDuracaoMedia.TextChanged += (s, e) =>
                         File.Copy(Directory.GetFiles("resultados/parciais").Single(), "interrompido", true);
-                    inicia(f);
-                }, form => form.config.dadosDigitadosFinal.mostrar[0] = true);
+                });
                 File.Move("interrompido", "resultados/parciais/x.parcial");
 
                 Assert.Contains("Resultado final - APROVADO", retoma());
